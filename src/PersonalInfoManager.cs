@@ -75,7 +75,7 @@ public class PersonalInfoManager : MonoBehaviour {
 			                              100f);
 			selfSprite.sprite = sprite;
 		}
-		GameManager.ChangeAvatarFrame(selfSprite, GameManager.gameSave.CurrentAvatarFrame);
+		GameManager.purchase_Manager.ChangeAvatarFrame(selfSprite, GameManager.gameSave.CurrentAvatarFrame);
 
 		// Experience is shown relative to the current level. The EXP entry of a level is its
 		// cumulative threshold, so for example with 250 total, a level at 200 and the next at 300,

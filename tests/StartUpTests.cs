@@ -1,0 +1,93 @@
+using System.IO;
+using PathologicalGames;
+using UnityEngine;
+using Xunit;
+
+/// <summary>J1, J2, J19, J20, J21: start-up, loading screen, crash forwarding, shouts and fades through the scene.</summary>
+public class StartUpTests
+{
+	[Fact]
+	public void FirstLaunchTakesSystemLanguageAndLaterLaunchesKeepIt()
+	{
+		Play.Fresh("zh_TW.UTF-8");
+		Assert.Equal("ZH_TW", GameManager.language_Type);
+		Assert.Equal(JalreTo.Language.ZH_TW, JalreTo.LanguageSetting);
+		Assert.True(JalreTo.InitializedWithAppKey && JalreTo.OfferWallInitialized);
+
+		Play.Restart("en_US.UTF-8");
+		Assert.Equal("ZH_TW", GameManager.language_Type);
+	}
+
+	[Fact]
+	public void OtherSystemLanguagesStartInEnglish()
+	{
+		Play.Fresh("fr_FR.UTF-8");
+		Assert.Equal("EN_US", GameManager.language_Type);
+		Assert.True(GameManager.firstBootUp);
+	}
+
+	[Fact]
+	public void LoadingRecoloursSuitsAndFitsTheScreen()
+	{
+		int width = UnityEngine.Screen.width;
+		UnityEngine.Screen.width = 852;
+		try
+		{
+			Player player = Play.Fresh();
+			Loading loading = Play.Get<Loading>(player, "LoadingScreen/Loading");
+			loading.heart_Color = new Color(0.3f, 0.4f, 0.5f, 1);
+			player.Wait(0.1f);
+			Assert.Equal(loading.heart_Color, loading.heart_Sprite.color);
+			Assert.Equal(loading.spade_Color, loading.spade_Sprite.color);
+			Transform parent = player.Find("LoadingScreen");
+			Assert.Equal(0.75f, parent.localScale.x, 2);
+			Assert.Equal(1f, parent.localScale.z);
+		}
+		finally { UnityEngine.Screen.width = width; }
+	}
+
+	class Faulty : MonoBehaviour
+	{
+		void Update() { throw new System.InvalidOperationException("broken script"); }
+	}
+
+	[Fact]
+	public void ScriptExceptionsReachTheCrashReportAndWarningsDoNot()
+	{
+		Player player = Play.Fresh();
+		Debug.LogWarning("just a warning");
+		new GameObject("Faulty").AddComponent<Faulty>();
+		player.Wait(0.05f);
+		string log = File.ReadAllText(JalreTo.CrashLogPath);
+		Assert.Contains("broken script", log);
+		Assert.DoesNotContain("just a warning", log);
+	}
+
+	[Fact]
+	public void ShoutGoesBackToThePoolWhenItsAnimationEnds()
+	{
+		Player player = Play.Fresh();
+		SpawnPool pool = PoolManager.Pools["CardSpawner"];
+		int before = pool.Count;
+		Transform shout = pool.Spawn("Shout", player.Find("CardSpawner"));
+		Assert.Equal(before + 1, pool.Count);
+		player.Wait(0.1f);
+		Assert.True(shout.gameObject.activeSelf);
+		player.Wait(1f);
+		Assert.False(shout.gameObject.activeSelf);
+		Assert.Equal(before, pool.Count);
+	}
+
+	[Fact]
+	public void TableEffectSpritesFadeTogether()
+	{
+		Player player = Play.Fresh();
+		Transparency effect = Play.Get<Transparency>(player, "TableEffect");
+		effect.ribbonSprite.color = new Color(1, 0, 0, 1);
+		effect.alphaValue = 0.25f;
+		player.Wait(0.05f);
+		foreach (tk2dSprite sprite in new[] { effect.frameSprite, effect.ribbonSprite, effect.textSprite })
+			Assert.Equal(0.25f, sprite.color.a);
+		Assert.Equal(new Color(1, 0, 0, 0.25f), effect.ribbonSprite.color);
+	}
+}
