@@ -515,7 +515,7 @@ public partial class GamePlayManager
 										Reset (playerTableTransforms);
 										playerTableTransforms.GetComponent<Animation> ().Play ("Pass");
 										middleButtonsAnim.Play ("Middle_Out");
-										if (currentUpperHandOrder == HandOrder.South) {
+										if (currentUpperHandOrder == HandOrder.East) {
 
 											currentTableHands = new Vector4 (100, 0, 0, 0);
 										}
@@ -1250,9 +1250,9 @@ public partial class GamePlayManager
 								}
 								playerTableTransforms.GetComponent<Animation> ().Play ("Pass");
 								middleButtonsAnim.Play ("Middle_Out");
-								// When South led, the table hand is reset to 100, the "no hand to
-								// beat" marker.
-								if (currentUpperHandOrder == HandOrder.South) {
+								// When East, the next seat, holds the table, it is reset to 100,
+								// the "no hand to beat" marker.
+								if (currentUpperHandOrder == HandOrder.East) {
 									currentTableHands = new Vector4 (100, 0, 0, 0);
 								}
 

@@ -170,7 +170,7 @@ public partial class GamePlayManager : MonoBehaviour {
 							middleButtonsAnim.Play("Middle_Out");
 							switch (currentUpperHandOrder)
 							{
-							case HandOrder.South :
+							case HandOrder.East :
 								currentTableHands = new Vector4 (100, 0, 0, 0);
 								break;
 							}
@@ -1142,11 +1142,11 @@ public partial class GamePlayManager : MonoBehaviour {
 								
 								playerTableTransforms.GetComponent<Animation> ().Play ("Pass");
 								middleButtonsAnim.Play("Middle_Out");
-								// Unlike btn_Pass, this path does not exclude South's own last
-								// play. In that case the table is reset to 100, a free lead.
+								// When East, the next seat, holds the table, it is reset to 100,
+								// a free lead.
 								switch (currentUpperHandOrder)
 								{
-								case HandOrder.South :
+								case HandOrder.East :
 									currentTableHands = new Vector4 (100, 0, 0, 0);
 									break;
 								}

@@ -422,7 +422,7 @@ public partial class GamePlayManager : MonoBehaviour
                     startLevel2_4 = 0;
                     endLevel2_4 = (int)GameManager.gameSave.CurrentTitleLevel + 5;
                 }
-                cpu_2_Voice_Index = 4;
+                cpu_2_Voice_Index = 2;
                 int levelRandom2_4 = UnityEngine.Random.Range(startLevel2_4, endLevel2_4);
                 cpu_2_Transform.FindChild("Level").GetComponent<TextMesh>().text = levelRandom2_4.ToString();
                 int randomFrame2_4 = UnityEngine.Random.Range(0, 3);
@@ -612,7 +612,7 @@ public partial class GamePlayManager : MonoBehaviour
                     startLevel3_4 = 0;
                     endLevel3_4 = (int)GameManager.gameSave.CurrentTitleLevel + 5;
                 }
-                cpu_3_Voice_Index = 1;
+                cpu_3_Voice_Index = 2;
                 int levelRandom3_4 = UnityEngine.Random.Range(startLevel3_4, endLevel3_4);
                 cpu_3_Transform.FindChild("Level").GetComponent<TextMesh>().text = levelRandom3_4.ToString();
                 int randomFrame3_4 = UnityEngine.Random.Range(0, 3);

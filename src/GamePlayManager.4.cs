@@ -690,7 +690,8 @@ public partial class GamePlayManager : MonoBehaviour
 				}
 			}
 			// The card with x 1 and y 1 decides who starts. The same check in each CPU block below
-			// sets West, North or East.
+			// sets West, North or East. After sorting it can only be the first card, so the first
+			// card alone sets the Pass button's look.
 			if(own_Deck_List[i].x == 1 && own_Deck_List[i].y == 1)
 			{
 				handOrder = HandOrder.South;
@@ -700,7 +701,7 @@ public partial class GamePlayManager : MonoBehaviour
 				btn_Pass_Sprite.FindChild("Right").GetComponent<tk2dSprite>().SetSprite("btn_bg_black");
 				btn_Pass_Sprite.FindChild("btn_word_pass").GetComponent<tk2dSprite>().SetSprite("btn_word_pass2");
 			}
-			else
+			else if(i == 0)
 			{
 				btn_Pass_Sprite.FindChild("Left").GetComponent<tk2dSprite>().SetSprite("btn_bg_green");
 				btn_Pass_Sprite.FindChild("Right").GetComponent<tk2dSprite>().SetSprite("btn_bg_green");

@@ -270,7 +270,7 @@ public class PersonalInfoManager : MonoBehaviour {
 								break;
 						}
 						foreach(Transform tempTransform3 in tempTransform2){
-							tempTransform3.GetComponent<TextMesh>().color = spriteColor;
+							tempTransform3.GetComponent<TextMesh>().color = timerColor;
 							switch(tempTransform3.name){
 								case "Day":
 									// Days are shown apart because TimeSpan.Hours only covers 0 to
