@@ -209,4 +209,190 @@ public partial class GamePlayManager : MonoBehaviour
 			sim_Cpu_4_Deck_List[i] = new Vector3(sim_Cpu_4_Deck_List[i].x,sim_Cpu_4_Deck_List[i].y,-4.52f + (slot * 0.7f));
 		}
 	}
+
+	// ---- Live CPU turn ----
+
+	/// <summary>
+	/// The live turn of the CPU seat named by handOrder: West (cpu_1, "Left"), North (cpu_2, "Top") or
+	/// East (cpu_3, "Right"); the round driver calls it after playTimer. A dragon in hand is always
+	/// played. Otherwise AISimulation's rules choose (CPUChoice); outside the dumbCPU_Chance roll and
+	/// once any hand is down to five cards, MonteCarloMethod weighs the plays AISimulation offers
+	/// against passing. A play the table does not accept is a pass, except on a free lead, which takes
+	/// the lowest card. A pass goes through PassCheck; a play becomes currentTableHands and moves from
+	/// the seat's two lists (kept aligned) onto its table, a dragon onto dragonCards_Transform.
+	/// HandsCheck and the simulation overwrite the player's hand state, so it is recomputed at the end.
+	/// </summary>
+	private void CPUTurn()
+	{
+		List<Vector3> hand;
+		List<Transform> handTransforms;
+		Transform table;
+		TextMesh count;
+		GameObject lastOne;
+		string side;
+		string seat;
+		HandOrder next;
+		switch(handOrder)
+		{
+			case HandOrder.West:
+				hand = cpu_1_Deck_List;
+				handTransforms = cpu_1_DeckTransform_List;
+				table = cpu_1_TableTransform;
+				count = count_Cpu_1;
+				lastOne = lastOne_Cpu_1;
+				side = "Left";
+				seat = "CPU_1";
+				next = HandOrder.South;
+				break;
+			case HandOrder.North:
+				hand = cpu_2_Deck_List;
+				handTransforms = cpu_2_DeckTransform_List;
+				table = cpu_2_TableTransform;
+				count = count_Cpu_2;
+				lastOne = lastOne_Cpu_2;
+				side = "Top";
+				seat = "CPU_2";
+				next = HandOrder.West;
+				break;
+			case HandOrder.East:
+				hand = cpu_3_Deck_List;
+				handTransforms = cpu_3_DeckTransform_List;
+				table = cpu_3_TableTransform;
+				count = count_Cpu_3;
+				lastOne = lastOne_Cpu_3;
+				side = "Right";
+				seat = "CPU_3";
+				next = HandOrder.North;
+				break;
+			default:
+				return;
+		}
+		List<Vector3> playerSelections = new List<Vector3>(currentSelections);
+		bool isFreeLead = currentTableHands.x == 0 || currentTableHands.x == 100;
+		List<Vector3> choice = new List<Vector3>(hand);
+		if(!CPUCanPlay(choice) || currentHands.x != 13)
+		{
+			choice = CPUChoice(hand,side);
+			if((cpu_1_Deck_List.Count <= 5 || cpu_2_Deck_List.Count <= 5 || cpu_3_Deck_List.Count <= 5 || own_Deck_List.Count <= 5) && Random.Range(0,100) >= dumbCPU_Chance)
+			{
+				// The candidates are the distinct playable choices AISimulation makes here; the
+				// index after the last one is the pass slot. MonteCarloMethod clears the transform
+				// list it gets, so it gets a copy.
+				List<List<Vector3>> candidates = new List<List<Vector3>>();
+				List<List<Transform>> candidateTransforms = new List<List<Transform>>();
+				for(int i=0;i<8;i++)
+				{
+					List<Vector3> candidate = i == 0 ? choice : CPUChoice(hand,side);
+					if(CPUCanPlay(candidate) && !candidates.Exists(known => known.Count == candidate.Count && known.TrueForAll(candidate.Contains)))
+					{
+						candidates.Add(candidate);
+						candidateTransforms.Add(candidate.ConvertAll(card => handTransforms[hand.IndexOf(card)]));
+					}
+				}
+				MonteCarloMethod(candidateTransforms,new List<Transform>(handTransforms),side,0,new List<float>());
+				if(randomHands < candidates.Count)
+				{
+					choice = candidates[randomHands];
+				}
+				else if(!isFreeLead)
+				{
+					choice = new List<Vector3>();
+				}
+			}
+		}
+		bool canPlay = CPUCanPlay(choice);
+		if(!canPlay && isFreeLead)
+		{
+			Vector3 lowest = hand[0];
+			foreach(Vector3 card in hand)
+			{
+				if(card.x < lowest.x || (card.x == lowest.x && card.y < lowest.y))
+				{
+					lowest = card;
+				}
+			}
+			choice = new List<Vector3>();
+			choice.Add(lowest);
+			canPlay = CPUCanPlay(choice);
+		}
+		if(!canPlay)
+		{
+			PassCheck();
+		}
+		else
+		{
+			currentTableHands = currentHands;
+			ResultCheck(choice,hand,handOrder);
+			// Laid low to high; a full house with its triple low is laid high to low, as the
+			// player's Play does.
+			choice.Sort((a, b) => a.x != b.x ? a.x.CompareTo(b.x) : a.y.CompareTo(b.y));
+			if(currentTableHands.x == 5 && choice[0].x == choice[2].x)
+			{
+				choice.Reverse();
+			}
+			List<Transform> played = new List<Transform>();
+			foreach(Vector3 card in choice)
+			{
+				int index = hand.IndexOf(card);
+				played.Add(handTransforms[index]);
+				hand.RemoveAt(index);
+				handTransforms.RemoveAt(index);
+			}
+			currentPlayer = seat;
+			CardPlacement(played,choice,currentTableHands.x == 13 ? dragonCards_Transform : table);
+			count.text = hand.Count.ToString();
+			if(hand.Count == 1)
+			{
+				LastOneCheck(lastOne);
+			}
+			if(hand.Count == 0)
+			{
+				currentWinner = seat;
+			}
+			// South may pass this hand: the Pass button turns green, as in PassCheck.
+			if(next == HandOrder.South)
+			{
+				btn_Pass_Sprite.FindChild("Left").GetComponent<tk2dSprite>().SetSprite("btn_bg_green");
+				btn_Pass_Sprite.FindChild("Right").GetComponent<tk2dSprite>().SetSprite("btn_bg_green");
+				btn_Pass_Sprite.FindChild("btn_word_pass").GetComponent<tk2dSprite>().SetSprite("btn_word_pass");
+			}
+			currentUpperHandOrder = handOrder;
+			handOrder = next;
+		}
+		playOrder = handOrder;
+		currentSelections = playerSelections;
+		HandsCheck(own_Deck_List,currentSelections);
+	}
+
+	/// <summary>
+	/// The cards AISimulation plays for the seat from the live position: the sim_ hands start as
+	/// copies of the live ones and the sim table, turn and table holder as the live ones. The cards
+	/// gone from the seat's sim hand afterwards are the play (none: it passes).
+	/// </summary>
+	List<Vector3> CPUChoice(List<Vector3> hand, string side)
+	{
+		sim_Cpu_1_Deck_List = new List<Vector3>(cpu_1_Deck_List);
+		sim_Cpu_2_Deck_List = new List<Vector3>(cpu_2_Deck_List);
+		sim_Cpu_3_Deck_List = new List<Vector3>(cpu_3_Deck_List);
+		sim_Cpu_4_Deck_List = new List<Vector3>(own_Deck_List);
+		List<Vector3> simHand = side == "Left" ? sim_Cpu_1_Deck_List : (side == "Top" ? sim_Cpu_2_Deck_List : sim_Cpu_3_Deck_List);
+		tempCurrentTableHands = currentTableHands;
+		tempOrder = handOrder;
+		tempCurrentOrder = currentUpperHandOrder;
+		currentCPUSelection.Clear();
+		AISimulation(simHand,side);
+		return hand.FindAll(card => !simHand.Exists(left => left.x == card.x && left.y == card.y));
+	}
+
+	/// <summary>
+	/// HandsCheck on the cards alone against the live table: true when they may be played, with
+	/// currentHands set to the hand they make.
+	/// </summary>
+	bool CPUCanPlay(List<Vector3> cards)
+	{
+		currentHands = Vector4.zero;
+		canPlayHands = false;
+		HandsCheck(cards,cards);
+		return canPlayHands;
+	}
 }

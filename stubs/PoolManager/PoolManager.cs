@@ -22,6 +22,8 @@ namespace PathologicalGames
 		}
 
 		public readonly string poolName;
+		/// <summary>Where despawned instances are parked (the pool's own object), as PoolManager does.</summary>
+		public Transform group;
 		private readonly Dictionary<string, Prefab> prefabs = new Dictionary<string, Prefab>();
 		private readonly Dictionary<Transform, string> spawned = new Dictionary<Transform, string>(ReferenceEqualityComparer.Instance);
 		private readonly List<KeyValuePair<Transform, string>> despawned = new List<KeyValuePair<Transform, string>>();
@@ -76,11 +78,12 @@ namespace PathologicalGames
 			return inst;
 		}
 
-		/// Parks the instance inactive where it is, ready for reuse.
+		/// Parks the instance inactive under the pool's group, ready for reuse.
 		public void Despawn(Transform instance)
 		{
 			string prefabName;
 			instance.gameObject.SetActive(false);
+			if (group != null) instance.parent = group;
 			if (!spawned.TryGetValue(instance, out prefabName)) return;
 			spawned.Remove(instance);
 			despawned.Add(new KeyValuePair<Transform, string>(instance, prefabName));
