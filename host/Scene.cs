@@ -104,6 +104,7 @@ public static partial class Scene
 		GameObject menu = BuildMenu();
 		GameObject table = BuildTable(gameManager, spawner.transform, out GamePlayManager gamePlay);
 		GameObject dialog = BuildDialog(gamePlay);
+		gameManager.popUpMessage = dialog.transform.FindChild("PopUpMessage").GetComponent<PopUpMessage>();
 		GameObject gameOver = BuildGameOver(gameManager, gamePlay, spawner.transform);
 		GameObject profile = BuildProfile(out PersonalInfoManager personalInfo);
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
@@ -37,6 +38,15 @@ public class GameManager : MonoBehaviour {
 	/// 0 the button click, 1 the card touch.
 	/// </summary>
 	public AudioClip[] effectClips;
+	/// <summary>
+	/// The dialog shown over the table: the settings dialog during play and the next-round dialog
+	/// at game over.
+	/// </summary>
+	public PopUpMessage popUpMessage;
+	/// <summary>
+	/// The dialog button released last frame, acted on this frame.
+	/// </summary>
+	private string popUpButton = string.Empty;
 
 	public static GameSave gameSave;
 
@@ -112,6 +122,146 @@ public class GameManager : MonoBehaviour {
 
 	void Update(){
 		PerkUpdate();
+		PopUpButtonCheck();
+		SceneStateUpdate();
+	}
+
+	/// <summary>
+	/// Follows sceneState once the round's deal has finished. EnteringGameOver (set by ClosingGame)
+	/// starts the game-over screen; InitializingSetting (btn_Setting during play, mask already on)
+	/// opens the settings dialog once; TransitionSetting (btn_Setting again, or Continue) closes it,
+	/// hides the mask and goes back to Playing.
+	/// </summary>
+	private void SceneStateUpdate(){
+		if(currentScene != CurrentScene.Gameplay || !gamePlay_Manager.hasFinishedDrawing){
+			return;
+		}
+		switch(sceneState){
+			case State.EnteringGameOver:
+				currentScene = CurrentScene.GameOver;
+				StartCoroutine(GameOverSequence());
+				break;
+			case State.InitializingSetting:
+				if(!isSettingActive){
+					isSettingActive = true;
+					OpenPopUp("Dialog_Setting", new string[]{"Continue", "Leave"}, PopUpType.Leave);
+				}
+				break;
+			case State.TransitionSetting:
+				popUpMessage.Transition();
+				gamePlay_Manager.mask_Obj.SetActive(false);
+				sceneState = State.Playing;
+				break;
+		}
+	}
+
+	/// <summary>
+	/// The game-over screen, each step after the animations of the one before: the previous
+	/// screen's GameOver_Out ends, GameOver_In shows the screen, GameOver lays out the breakdown
+	/// and leftover cards, the seats' GameOver_Loser_In ends, NextValue tweens the totals (0.5
+	/// seconds), Initialization brings in the end panel, then CheckInGameAlert and the next-round
+	/// dialog: No next round, Leave the menu, Yes next round with the bet doubled ("%" shows twice
+	/// the price).
+	/// </summary>
+	private IEnumerator GameOverSequence(){
+		while(gameOver_Manager.isPlaying()){
+			yield return null;
+		}
+		gameOver_Manager.anim_GameOver.Play("GameOver_In");
+		while(gameOver_Manager.isPlaying()){
+			yield return null;
+		}
+		gameOver_Manager.GameOver();
+		while(gameOver_Manager.player_Transform.GetComponent<Animation>().isPlaying || gameOver_Manager.cpu_1_Transform.GetComponent<Animation>().isPlaying ||
+			gameOver_Manager.cpu_2_Transform.GetComponent<Animation>().isPlaying || gameOver_Manager.cpu_3_Transform.GetComponent<Animation>().isPlaying){
+			yield return null;
+		}
+		gameOver_Manager.NextValue();
+		yield return new WaitForSeconds(0.5f);
+		gameOver_Manager.Initialization();
+		while(gameOver_Manager.gameOverEnd_Anim.isPlaying){
+			yield return null;
+		}
+		gameOver_Manager.CheckInGameAlert();
+		OpenPopUp("Dialog_GameOver", new string[]{"Next", "Leave", "Double"}, PopUpType.Continue);
+	}
+
+	/// <summary>
+	/// Opens the dialog with a text of the Others table and button keys of the Buttons table.
+	/// </summary>
+	private void OpenPopUp(string textKey, string[] buttons, PopUpType type){
+		popUpMessage.Initialization(TextString("Others", textKey, language_Type), buttons, (int)type);
+	}
+
+	/// <summary>
+	/// A tap lifted or a click released on a dialog button. At game over: btn_pop_No next round,
+	/// btn_pop_Yes next round with the bet doubled, btn_pop_Leave the menu. In the settings dialog:
+	/// btn_pop_No continues; the other button (btn_pop_Yes, labelled Leave) leaves to the menu.
+	/// Presses count once PopUpMessage_In has ended, and act on the next frame, after every other
+	/// script has seen this frame's input with the dialog still open, so the same release cannot
+	/// also reach the menu or the table behind.
+	/// </summary>
+	private void PopUpButtonCheck(){
+		string name = popUpButton;
+		popUpButton = string.Empty;
+		if((isSettingActive || currentScene == CurrentScene.GameOver) && popUpMessage.popUpMessage_Obj.activeSelf && !popUpMessage.IsPlaying()){
+			RaycastHit hit;
+			if(Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended && Physics.Raycast(Camera.main.ScreenPointToRay(Input.GetTouch(0).position), out hit, 100)){
+				popUpButton = hit.transform.name;
+			}
+			if(Input.GetMouseButtonUp(0) && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, 100f)){
+				popUpButton = hit.transform.name;
+			}
+		}
+		switch(name){
+			case "btn_pop_No":
+				if(currentScene == CurrentScene.GameOver){
+					NextRound(false);
+				} else {
+					sceneState = State.TransitionSetting;
+				}
+				break;
+			case "btn_pop_Yes":
+				if(currentScene == CurrentScene.GameOver){
+					NextRound(true);
+				} else {
+					LeaveTable();
+				}
+				break;
+			case "btn_pop_Leave":
+				LeaveTable();
+				break;
+		}
+	}
+
+	/// <summary>
+	/// Closes the game-over screen and deals the next round of the same match (ColorCheck is not
+	/// run again). A doubled bet sets hasAddedBet, so DrawCards shows the bet panel and PreGameOver
+	/// doubles the price, and doubles currentBetCounts; otherwise the count goes back to 1.
+	/// </summary>
+	private void NextRound(bool doubleBet){
+		popUpMessage.Transition();
+		gameOver_Manager.hasAddedBet = doubleBet;
+		gamePlay_Manager.currentBetCounts = doubleBet ? System.Math.Max(gamePlay_Manager.currentBetCounts, 1) * 2 : 1;
+		gameOver_Manager.Reset();
+		currentScene = CurrentScene.Gameplay;
+		gamePlay_Manager.StartCoroutine(gamePlay_Manager.DrawCards());
+	}
+
+	/// <summary>
+	/// Back to the menu from either dialog: the game-over screen is reset, the table cleared and
+	/// hidden (Deactivate), and the bet goes back to plain for the next match.
+	/// </summary>
+	private void LeaveTable(){
+		popUpMessage.Transition();
+		if(currentScene == CurrentScene.GameOver){
+			gameOver_Manager.Reset();
+		}
+		gamePlay_Manager.mask_Obj.SetActive(false);
+		gamePlay_Manager.Deactivate();
+		gameOver_Manager.hasAddedBet = false;
+		gamePlay_Manager.currentBetCounts = 1;
+		currentScene = CurrentScene.Menu;
 	}
 
 	/// <summary>

@@ -395,4 +395,92 @@ public partial class GamePlayManager : MonoBehaviour
 		HandsCheck(cards,cards);
 		return canPlayHands;
 	}
+
+	// ---- Round driver ----
+	/// <summary>
+	/// The seat whose turn the driver last started. It goes back to None while a round is dealt,
+	/// so the first turn of every round is started afresh even when it falls to the same seat.
+	/// </summary>
+	private HandOrder driverOrder = HandOrder.None;
+
+	/// <summary>
+	/// Start() & Flags: the frame loop of a round, once dealing has finished. While the table
+	/// plays, taps reach TouchDetection and clicks MouseDetection. When the turn comes to South,
+	/// currentPlayer becomes "Player", the middle buttons come in, NoHandCheck runs once and the
+	/// hand-type buttons with a count above zero come in. A CPU seat moves once playTimer reaches
+	/// 0.6 seconds scaled by gameSpeed (0.001 is the original pace). When a hand is empty the round
+	/// ends after winDelayCounter has run a second: ClosingGame runs once and moves the scene to
+	/// EnteringGameOver. While the settings dialog is open only the input runs, so btn_Setting can
+	/// close it again, and no turn is taken.
+	/// </summary>
+	void Update()
+	{
+		if(!hasFinishedDrawing)
+		{
+			driverOrder = HandOrder.None;
+			return;
+		}
+		if(GameManager.sceneState == State.InitializingSetting)
+		{
+			TouchDetection();
+			MouseDetection();
+			return;
+		}
+		if(GameManager.sceneState != State.Playing)
+		{
+			return;
+		}
+		if(own_Deck_List.Count <= 0 || cpu_1_Deck_List.Count <= 0 || cpu_2_Deck_List.Count <= 0 || cpu_3_Deck_List.Count <= 0)
+		{
+			winDelayCounter += Time.deltaTime;
+			if(winDelayCounter >= 1.0f)
+			{
+				isFinished = true;
+				ClosingGame();
+			}
+			return;
+		}
+		TouchDetection();
+		MouseDetection();
+		if(handOrder != driverOrder)
+		{
+			driverOrder = handOrder;
+			playTimer = 0.0f;
+			if(handOrder == HandOrder.South)
+			{
+				currentPlayer = "Player";
+				middleButtonsAnim.Play("Middle_In");
+				NoHandCheck();
+				HandTypeButtonIn(btn_Pair_Transform, btn_pairCounts);
+				HandTypeButtonIn(btn_Toak_Transform, btn_toakCounts);
+				HandTypeButtonIn(btn_Straight_Transform, btn_straightCounts);
+				HandTypeButtonIn(btn_Flush_Transform, btn_flushCounts);
+				HandTypeButtonIn(btn_FullHouse_Transform, btn_fullHouseCounts);
+				HandTypeButtonIn(btn_Foak_Transform, btn_foakCounts);
+				HandTypeButtonIn(btn_SF_Transform, btn_straightflushCounts);
+			}
+		}
+		else if(handOrder == HandOrder.West || handOrder == HandOrder.North || handOrder == HandOrder.East)
+		{
+			playTimer += Time.deltaTime;
+			if(playTimer >= 0.6f * gameSpeed / 0.001f)
+			{
+				playTimer = 0.0f;
+				CPUTurn();
+			}
+		}
+	}
+
+	/// <summary>
+	/// Fades a hand-type button in when the hand holds that type (counts above zero), and hides it
+	/// otherwise, so a button faded out on the last turn cannot be pressed.
+	/// </summary>
+	void HandTypeButtonIn(Transform button, int counts)
+	{
+		button.gameObject.SetActive(counts > 0);
+		if(counts > 0)
+		{
+			button.GetComponent<Animation>().Play("Button_FadeIn");
+		}
+	}
 }
