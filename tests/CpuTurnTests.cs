@@ -1,0 +1,148 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>J10 and J14: the live CPU turn through the scene and loop, and the branches it rests on.</summary>
+public class CpuTurnTests
+{
+	static readonly string[] seats = { "cpu_1", "cpu_2", "cpu_3" };
+	static readonly HandOrder[] orders = { HandOrder.West, HandOrder.North, HandOrder.East };
+
+	static GamePlayManager StartLevel(out Player player, int seed)
+	{
+		player = Play.Fresh();
+		UnityEngine.Random.seed = seed;
+		player.Run("click Menu/btn_Level_1");
+		player.Wait(0.5f);
+		return GameManager.gamePlay_Manager;
+	}
+
+	static List<Vector3> Hand(GamePlayManager table, int seat)
+	{
+		return new List<Vector3>(Priv.Get<List<Vector3>>(table, seats[seat] + "_Deck_List"));
+	}
+
+	[Fact]
+	public void EveryCpuPlayBeatsTheTableAndTheRoundEnds()
+	{
+		GamePlayManager table = StartLevel(out Player player, 7);
+		int plays = 0, passes = 0;
+		for (int frame = 0; frame < 20000 && GameManager.sceneState == State.Playing; frame++)
+		{
+			HandOrder before = Priv.Get<HandOrder>(table, "handOrder");
+			int seat = System.Array.IndexOf(orders, before);
+			Vector4 tableBefore = Priv.Get<Vector4>(table, "currentTableHands");
+			List<Vector3> handBefore = seat < 0 ? null : Hand(table, seat);
+			if (before == HandOrder.South && frame % 40 == 39)
+			{
+				player.Run("tap GamePlay/MiddleButtons/btn_Pass");
+				player.Run("tap GamePlay/MiddleButtons/btn_Tip");
+				player.Run("tap GamePlay/MiddleButtons/btn_Play");
+				continue;
+			}
+			player.Wait(EngineLoop.step);
+			if (seat < 0 || Priv.Get<HandOrder>(table, "handOrder") == before) continue;
+
+			List<Vector3> handAfter = Hand(table, seat);
+			List<Vector3> played = handBefore.FindAll(card => !handAfter.Contains(card));
+			Vector4 tableAfter = Priv.Get<Vector4>(table, "currentTableHands");
+			if (played.Count == 0)
+			{
+				passes++;
+				Assert.True(tableBefore.x != 0 && tableBefore.x != 100, "a CPU passed on a free lead");
+			}
+			else
+			{
+				plays++;
+				Priv.Set(table, "currentTableHands", tableBefore);
+				Priv.Call(table, "HandsCheck", played, played);
+				Assert.True(Priv.Get<bool>(table, "canPlayHands"), "a CPU play does not beat " + tableBefore);
+				Assert.Equal(tableAfter, Priv.Get<Vector4>(table, "currentHands"));
+				Priv.Set(table, "currentTableHands", tableAfter);
+				Priv.Call(table, "HandsCheck", Priv.Get<List<Vector3>>(table, "own_Deck_List"), Priv.Get<List<Vector3>>(table, "currentSelections"));
+			}
+			Assert.Equal(handAfter.Count.ToString(), Priv.Get<TextMesh>(table, "count_" + seats[seat].Replace("cpu", "Cpu")).text);
+			List<Transform> cards = Priv.Get<List<Transform>>(table, seats[seat] + "_DeckTransform_List");
+			for (int i = 0; i < cards.Count; i++) Assert.Equal(handAfter[i].z, cards[i].localPosition.x);
+		}
+		Assert.True(GameManager.sceneState == State.EnteringGameOver, "the round did not end");
+		Assert.True(plays > 0 && passes > 0);
+	}
+
+	[Fact]
+	public void ADragonWinsAtOnceTimesFour()
+	{
+		GamePlayManager table = StartLevel(out Player player, 3);
+		while (!table.hasFinishedDrawing) player.Wait(EngineLoop.step);
+		List<Vector3>[] hands = new List<Vector3>[4];
+		string[] names = { "cpu_1_Deck_List", "cpu_2_Deck_List", "cpu_3_Deck_List", "own_Deck_List" };
+		List<Vector3> rest = new List<Vector3>();
+		for (int i = 0; i < 4; i++)
+		{
+			hands[i] = Priv.Get<List<Vector3>>(table, names[i]);
+			rest.AddRange(hands[i]);
+		}
+		List<Vector3> dragon = new List<Vector3>();
+		for (int rank = 1; rank <= 13; rank++)
+		{
+			Vector3 card = rest.Find(c => c.x == rank && (rank > 1 || c.y == 1));
+			dragon.Add(card);
+			rest.Remove(card);
+		}
+		rest.Sort((a, b) => a.x != b.x ? a.x.CompareTo(b.x) : a.y.CompareTo(b.y));
+		for (int i = 0; i < 4; i++)
+		{
+			List<Vector3> values = i == 0 ? dragon : rest.GetRange((i - 1) * 13, 13);
+			for (int j = 0; j < 13; j++) hands[i][j] = new Vector3(values[j].x, values[j].y, hands[i][j].z);
+		}
+		GameManager.gameSave.Currency = 1e7;
+		Priv.Set(table, "currentTableHands", Vector4.zero);
+		Priv.Set(table, "currentUpperHandOrder", HandOrder.Null);
+		Priv.Set(table, "handOrder", HandOrder.West);
+		for (int frame = 0; frame < 120 && hands[0].Count > 0; frame++) player.Wait(EngineLoop.step);
+
+		Assert.Empty(hands[0]);
+		Assert.Equal("CPU_1", table.currentWinner);
+		Assert.Equal(14, table.dragonCards_Transform.childCount);
+		Assert.Equal(13f, Priv.Get<Vector4>(table, "currentTableHands").x);
+		player.Wait(2);
+		Assert.Equal(State.EnteringGameOver, GameManager.sceneState);
+		Assert.True(GameOverManager.winner_Multiplier.LastIsDragon > 1);
+		double price = GameManager.levelInfo[GameManager.currentLevel - 1].price;
+		GameOverManager gameOver = GameManager.gameOver_Manager;
+		double charge = gameOver.GameOverCalculation(13 * price, GameOverManager.player_Multiplier, GameOverManager.winner_Multiplier);
+		Assert.Equal(-charge, (double)gameOver.score_Player_GameOver);
+		Assert.Equal(4 * GameOverManager.winner_Multiplier.LastIsTwo, gameOver.GameOverCalculation(1, LoserMultiplier.None, GameOverManager.winner_Multiplier));
+	}
+
+	[Fact]
+	public void OpeningHoldsTheThreeOfClubsAndAFreeLeadIsNeverPassed()
+	{
+		GamePlayManager table = StartLevel(out Player player, 11);
+		player.Wait(3);
+		for (int seat = 0; seat < 3; seat++)
+		{
+			Priv.Set(table, "handOrder", orders[seat]);
+			bool opening = Hand(table, seat).Exists(c => c.x == 1 && c.y == 1);
+			Priv.Set(table, "currentTableHands", opening ? Vector4.zero : new Vector4(100, 0, 0, 0));
+			List<Vector3> before = Hand(table, seat);
+			Priv.Call(table, "CPUTurn");
+			List<Vector3> played = before.FindAll(card => !Hand(table, seat).Contains(card));
+			Assert.NotEmpty(played);
+			if (opening) Assert.Contains(played, c => c.x == 1 && c.y == 1);
+		}
+	}
+
+	[Fact]
+	public void MonteCarloTakesTheSlotAfterTheLastCandidateAsAPass()
+	{
+		GamePlayManager table = StartLevel(out Player player, 5);
+		player.Wait(3);
+		List<Vector3> hand = Priv.Get<List<Vector3>>(table, "cpu_1_Deck_List");
+		List<Transform> cards = Priv.Get<List<Transform>>(table, "cpu_1_DeckTransform_List");
+		hand.RemoveRange(5, hand.Count - 5);
+		cards.RemoveRange(5, cards.Count - 5);
+		Priv.Call(table, "MonteCarloMethod", new List<List<Transform>>(), new List<Transform>(cards), "Left", 0, new List<float>());
+		Assert.Equal(0, Priv.Get<int>(table, "randomHands"));
+	}
+}
