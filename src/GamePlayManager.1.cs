@@ -139,18 +139,7 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	void Sort_Sim_CPU_1_Cards()
 	{
-		for(int i=0;i<sim_Cpu_1_Deck_List.Count;i++)
-		{
-			int slot = 0;
-			for(int j=0;j<sim_Cpu_1_Deck_List.Count;j++)
-			{
-				if(sim_Cpu_1_Deck_List[j].x < sim_Cpu_1_Deck_List[i].x || (sim_Cpu_1_Deck_List[j].x == sim_Cpu_1_Deck_List[i].x && sim_Cpu_1_Deck_List[j].y < sim_Cpu_1_Deck_List[i].y))
-				{
-					slot++;
-				}
-			}
-			sim_Cpu_1_Deck_List[i] = new Vector3(sim_Cpu_1_Deck_List[i].x,sim_Cpu_1_Deck_List[i].y,-18.66f + (slot * 0.17f));
-		}
+		ReKeySimCards(sim_Cpu_1_Deck_List,-18.66f,0.17f);
 	}
 
 	/// <summary>
@@ -158,18 +147,7 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	void Sort_Sim_CPU_2_Cards()
 	{
-		for(int i=0;i<sim_Cpu_2_Deck_List.Count;i++)
-		{
-			int slot = 0;
-			for(int j=0;j<sim_Cpu_2_Deck_List.Count;j++)
-			{
-				if(sim_Cpu_2_Deck_List[j].x < sim_Cpu_2_Deck_List[i].x || (sim_Cpu_2_Deck_List[j].x == sim_Cpu_2_Deck_List[i].x && sim_Cpu_2_Deck_List[j].y < sim_Cpu_2_Deck_List[i].y))
-				{
-					slot++;
-				}
-			}
-			sim_Cpu_2_Deck_List[i] = new Vector3(sim_Cpu_2_Deck_List[i].x,sim_Cpu_2_Deck_List[i].y,-5.44f + (slot * 0.17f));
-		}
+		ReKeySimCards(sim_Cpu_2_Deck_List,-5.44f,0.17f);
 	}
 
 	/// <summary>
@@ -177,18 +155,7 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	void Sort_Sim_CPU_3_Cards()
 	{
-		for(int i=0;i<sim_Cpu_3_Deck_List.Count;i++)
-		{
-			int slot = 0;
-			for(int j=0;j<sim_Cpu_3_Deck_List.Count;j++)
-			{
-				if(sim_Cpu_3_Deck_List[j].x < sim_Cpu_3_Deck_List[i].x || (sim_Cpu_3_Deck_List[j].x == sim_Cpu_3_Deck_List[i].x && sim_Cpu_3_Deck_List[j].y < sim_Cpu_3_Deck_List[i].y))
-				{
-					slot++;
-				}
-			}
-			sim_Cpu_3_Deck_List[i] = new Vector3(sim_Cpu_3_Deck_List[i].x,sim_Cpu_3_Deck_List[i].y,16.56f + (slot * 0.17f));
-		}
+		ReKeySimCards(sim_Cpu_3_Deck_List,16.56f,0.17f);
 	}
 
 	/// <summary>
@@ -196,17 +163,25 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	void Sort_Sim_CPU_4_Cards()
 	{
-		for(int i=0;i<sim_Cpu_4_Deck_List.Count;i++)
+		ReKeySimCards(sim_Cpu_4_Deck_List,-4.52f,0.7f);
+	}
+
+	/// <summary>
+	/// z of each card becomes start + slot * spacing, slot being the number of cards below it.
+	/// </summary>
+	void ReKeySimCards(List<Vector3> simList, float start, float spacing)
+	{
+		for(int i=0;i<simList.Count;i++)
 		{
 			int slot = 0;
-			for(int j=0;j<sim_Cpu_4_Deck_List.Count;j++)
+			for(int j=0;j<simList.Count;j++)
 			{
-				if(sim_Cpu_4_Deck_List[j].x < sim_Cpu_4_Deck_List[i].x || (sim_Cpu_4_Deck_List[j].x == sim_Cpu_4_Deck_List[i].x && sim_Cpu_4_Deck_List[j].y < sim_Cpu_4_Deck_List[i].y))
+				if(simList[j].x < simList[i].x || (simList[j].x == simList[i].x && simList[j].y < simList[i].y))
 				{
 					slot++;
 				}
 			}
-			sim_Cpu_4_Deck_List[i] = new Vector3(sim_Cpu_4_Deck_List[i].x,sim_Cpu_4_Deck_List[i].y,-4.52f + (slot * 0.7f));
+			simList[i] = new Vector3(simList[i].x,simList[i].y,start + (slot * spacing));
 		}
 	}
 
