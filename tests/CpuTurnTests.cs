@@ -8,10 +8,9 @@ public class CpuTurnTests
 	static readonly string[] seats = { "cpu_1", "cpu_2", "cpu_3" };
 	static readonly HandOrder[] orders = { HandOrder.West, HandOrder.North, HandOrder.East };
 
-	static GamePlayManager StartLevel(out Player player, int seed)
+	static GamePlayManager StartLevel(out Player player)
 	{
 		player = Play.Fresh();
-		UnityEngine.Random.seed = seed;
 		player.Run("click Menu/btn_Level_1");
 		player.Wait(0.5f);
 		return GameManager.gamePlay_Manager;
@@ -25,7 +24,7 @@ public class CpuTurnTests
 	[Fact]
 	public void EveryCpuPlayBeatsTheTableAndTheRoundEnds()
 	{
-		GamePlayManager table = StartLevel(out Player player, 7);
+		GamePlayManager table = StartLevel(out Player player);
 		int plays = 0, passes = 0;
 		for (int frame = 0; frame < 20000 && GameManager.sceneState == State.Playing; frame++)
 		{
@@ -72,7 +71,7 @@ public class CpuTurnTests
 	[Fact]
 	public void ADragonWinsAtOnceTimesFour()
 	{
-		GamePlayManager table = StartLevel(out Player player, 3);
+		GamePlayManager table = StartLevel(out Player player);
 		while (!table.hasFinishedDrawing) player.Wait(EngineLoop.step);
 		List<Vector3>[] hands = new List<Vector3>[4];
 		string[] names = { "cpu_1_Deck_List", "cpu_2_Deck_List", "cpu_3_Deck_List", "own_Deck_List" };
@@ -118,7 +117,7 @@ public class CpuTurnTests
 	[Fact]
 	public void OpeningHoldsTheThreeOfClubsAndAFreeLeadIsNeverPassed()
 	{
-		GamePlayManager table = StartLevel(out Player player, 11);
+		GamePlayManager table = StartLevel(out Player player);
 		player.Wait(3);
 		for (int seat = 0; seat < 3; seat++)
 		{
@@ -136,7 +135,7 @@ public class CpuTurnTests
 	[Fact]
 	public void MonteCarloTakesTheSlotAfterTheLastCandidateAsAPass()
 	{
-		GamePlayManager table = StartLevel(out Player player, 5);
+		GamePlayManager table = StartLevel(out Player player);
 		player.Wait(3);
 		List<Vector3> hand = Priv.Get<List<Vector3>>(table, "cpu_1_Deck_List");
 		List<Transform> cards = Priv.Get<List<Transform>>(table, "cpu_1_DeckTransform_List");

@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>J12, J13: the round's end, its settlement (with and without commission-free) and the next-round
+/// dialog (bet doubled and reset) through the scene and loop.</summary>
+public class RoundEndTests
+{
+	const string Dialog = "Dialog/PopUpMessage/Window/";
+
+	static GamePlayManager Level(out Player player)
+	{
+		player = Play.Fresh();
+		player.Run("click Menu/btn_Level_1");
+		return GameManager.gamePlay_Manager;
+	}
+
+	static void WaitForDialog(Player player)
+	{
+		PopUpMessage dialog = GameManager.game_Manager.popUpMessage;
+		RoundTests.WaitUntil(player, () => dialog.popUpMessage_Obj.activeSelf && !dialog.IsPlaying(), "the next-round dialog");
+	}
+
+	/// <summary>A dialog press acts on the frame after the release.</summary>
+	static void Press(Player player, string button)
+	{
+		player.Run("tap " + Dialog + button);
+		player.Wait(0.1f);
+	}
+
+	/// <summary>Ends the round with a player's win: West passes the player's unbeatable hand, the player then
+	/// leads freely holding one card (the others taken away) and plays it; returns with the dialog up.</summary>
+	static void WinWithOneCard(Player player, GamePlayManager table)
+	{
+		RoundTests.WaitUntil(player, () => table.hasFinishedDrawing, "the deal");
+		RoundTests.Arrange(table, HandOrder.South, HandOrder.West, RoundTests.Unbeatable);
+		RoundTests.WaitUntil(player, () => RoundTests.Turn(table) == HandOrder.South, "the player's turn");
+		player.Wait(0.6f);
+		List<Vector3> hand = RoundTests.Hand(table);
+		List<Transform> cards = RoundTests.Cards(table);
+		hand.RemoveRange(1, hand.Count - 1);
+		cards.RemoveRange(1, cards.Count - 1);
+		player.Run("tap " + RoundTests.CardPath(cards[0]));
+		player.Run("click GamePlay/MiddleButtons/btn_Play");
+		WaitForDialog(player);
+		Assert.Equal("Player", table.currentWinner);
+	}
+
+	static double Opponents(GamePlayManager table) { return (double)table.cpu_1_Currency + table.cpu_2_Currency + table.cpu_3_Currency; }
+
+	static double[] Balances(GamePlayManager table)
+	{
+		return new double[] { GameManager.gameSave.Currency, table.cpu_1_Currency, table.cpu_2_Currency, table.cpu_3_Currency };
+	}
+
+	[Fact]
+	public void APlayedOutRoundSettlesShowsTheBreakdownAndSavesTheResult()
+	{
+		GamePlayManager table = Level(out Player player);
+		double[] before = Balances(table);
+		int turns = 0;
+		for (; turns < 300 && GameManager.currentScene == CurrentScene.Gameplay; turns++)
+		{
+			player.Wait(1f);
+			if (RoundTests.Turn(table) != HandOrder.South || !table.hasFinishedDrawing) continue;
+			player.Run("tap GamePlay/MiddleButtons/btn_Tip");
+			player.Wait(0.1f);
+			player.Run(Priv.Get<bool>(table, "canPlayHands") ? "click GamePlay/MiddleButtons/btn_Play" : "tap GamePlay/MiddleButtons/btn_Pass");
+		}
+		Assert.True(turns < 300, "the round never ended");
+		WaitForDialog(player);
+
+		// The winner is paid what the losers pay, less 10 % commission.
+		double[] after = Balances(table);
+		int winner = Array.IndexOf(new[] { "Player", "CPU_1", "CPU_2", "CPU_3" }, table.currentWinner);
+		double paid = 0;
+		for (int seat = 0; seat < 4; seat++) if (seat != winner) paid += before[seat] - after[seat];
+		Assert.True(paid > 0);
+		Assert.Equal(paid * 0.9, after[winner] - before[winner], 0);
+
+		double change = after[0] - before[0];
+		string screen = Play.Screen(player, "GameOver/Screen");
+		Assert.Contains("Price  \"100\"", screen);
+		Assert.Contains("Deltas/Player  \"" + (change > 0 ? "+" : "-") + GameManager.CurrencyType(change) + "\"", screen);
+		Assert.Contains("Balance  \"" + GameManager.CurrencyType(after[0]) + "\"", screen);
+		Assert.Contains("Number  \"-10%\"", screen);
+
+		GameSave save = GameManager.gameSave;
+		bool won = winner == 0;
+		Assert.Equal(1, save.Achievement_Played);
+		Assert.Equal(won ? 1 : 0, save.Achievement_Win);
+		Assert.Equal(won ? 0 : 1, save.Achievement_Lost);
+		Assert.Equal(won ? 1 : 0, save.CurrentTitleLevelExp);
+		Assert.Equal(new List<double> { change }, save.History);
+		Play.Restart();
+		Assert.Equal(new List<double> { change }, GameManager.gameSave.History);
+		Assert.Equal(after[0], GameManager.gameSave.Currency);
+	}
+
+	[Fact]
+	public void AWinningPlayerPaysTenPercentCommissionUnlessCommissionFreeIsOwned()
+	{
+		GamePlayManager table = Level(out Player player);
+		foreach (bool free in new[] { false, true })
+		{
+			if (free)
+			{
+				GameManager.gameSave.removeCommision = DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
+				Press(player, "btn_pop_No");
+			}
+			double coins = GameManager.gameSave.Currency, opponents = Opponents(table);
+			WinWithOneCard(player, table);
+			double paid = opponents - Opponents(table);
+			Assert.True(paid > 0);
+			double gain = free ? paid : paid - Math.Round(paid * 0.1);
+			Assert.Equal(coins + gain, GameManager.gameSave.Currency);
+			string screen = Play.Screen(player, "GameOver/Screen");
+			Assert.Contains("Player  \"+" + GameManager.CurrencyType(gain) + "\"", screen);
+			Assert.Contains(free ? "\"-0%\"" : "\"-10%\"", screen);
+		}
+	}
+
+	[Fact]
+	public void TheNextRoundDialogDoublesTheBetDealsAgainAtTheBasePriceOrLeavesToTheMenu()
+	{
+		GamePlayManager table = Level(out Player player);
+		WinWithOneCard(player, table);
+		string names = table.cpu_1_Name_Text.text + table.cpu_2_Name_Text.text + table.cpu_3_Name_Text.text;
+		string dialog = Play.Screen(player, "Dialog/PopUpMessage");
+		Assert.Contains("200 per card", dialog);
+		Assert.Contains("btn_pop_No/Text  \"Next\"", dialog);
+		Assert.Contains("btn_pop_Leave/Text  \"Leave\"", dialog);
+		Assert.Contains("btn_pop_Yes/Text  \"Double\"", dialog);
+
+		Press(player, "btn_pop_Yes");
+		RoundTests.WaitUntil(player, () => table.hasFinishedDrawing, "the doubled round's deal");
+		Assert.Equal(2, table.currentBetCounts);
+		Assert.Equal("2", Play.Get<tk2dSprite>(player, "GamePlay/Bet/EN_US/Numbers/1").CurrentSprite.name);
+		Assert.Equal(names, table.cpu_1_Name_Text.text + table.cpu_2_Name_Text.text + table.cpu_3_Name_Text.text);
+		WinWithOneCard(player, table);
+		Assert.Equal("200", GameManager.gameOver_Manager.priceText.text);
+
+		Press(player, "btn_pop_No");
+		RoundTests.WaitUntil(player, () => table.hasFinishedDrawing, "the next round's deal");
+		Assert.Equal(1, table.currentBetCounts);
+		Assert.False(table.bet_Transform.gameObject.activeSelf);
+		WinWithOneCard(player, table);
+		Assert.Equal("100", GameManager.gameOver_Manager.priceText.text);
+
+		Press(player, "btn_pop_Leave");
+		player.Wait(0.5f);
+		Assert.Equal(CurrentScene.Menu, GameManager.currentScene);
+		Assert.True(player.Find("Menu").gameObject.activeSelf);
+		Assert.False(player.Find("GamePlay").gameObject.activeSelf);
+	}
+}
