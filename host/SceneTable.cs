@@ -221,7 +221,7 @@ public static partial class Scene
 
 	/// <summary>
 	/// A hand-type button under BottomBar/Bottom: collider, Frame, Button_In/Out/Idle; Button_FadeOut takes its
-	/// alpha to 0 (as Deactivate does) and Button_FadeIn (no script plays it yet) back to 1.
+	/// alpha to 0 (as Deactivate does) and Button_FadeIn (the round driver's) back to 1.
 	/// </summary>
 	static Transform HandButton(string name, Transform bottom, int slot)
 	{
