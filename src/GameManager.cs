@@ -285,21 +285,27 @@ public class GameManager : MonoBehaviour {
 	}
 
 	private static void PerkUpdate(){
-		removeAdsSpan = TimeLeft(gameSave.removeAds);
-		removeCommisionSpan = TimeLeft(gameSave.removeCommision);
-		expDoubleTimeSpan = TimeLeft(gameSave.expDoubleTime);
-		vipSpan = TimeLeft(gameSave.vipExpirationDate);
+		removeAdsSpan = TimeLeft(ref gameSave.removeAds);
+		removeCommisionSpan = TimeLeft(ref gameSave.removeCommision);
+		expDoubleTimeSpan = TimeLeft(ref gameSave.expDoubleTime);
+		vipSpan = TimeLeft(ref gameSave.vipExpirationDate);
 	}
 
 	/// <summary>
-	/// Time until a unix expiry time; zero for 0 (not owned), -99 (permanent) and times passed.
+	/// Time until a unix expiry time; zero for 0 (not owned) and -99 (permanent). A perk whose time
+	/// has passed goes back to 0 and the save is stored.
 	/// </summary>
-	private static TimeSpan TimeLeft(long timestamp){
+	private static TimeSpan TimeLeft(ref long timestamp){
 		if(timestamp <= 0){
 			return TimeSpan.Zero;
 		}
 		TimeSpan span = ReturnTimestamp(timestamp) - DateTime.Now;
-		return span > TimeSpan.Zero ? span : TimeSpan.Zero;
+		if(span > TimeSpan.Zero){
+			return span;
+		}
+		timestamp = 0;
+		SaveGame();
+		return TimeSpan.Zero;
 	}
 
 	/// <summary>

@@ -1380,6 +1380,7 @@ public partial class GamePlayManager
 									HandsCheck (own_Deck_List, currentSelections);
 									currentSelections.Clear ();
 									currentTransforms.Clear ();
+									canPlayHands = false;
 									if (smartTransform_List.Count > 0) {
 										for (int i = 0; i < own_DeckTransform_List.Count; i++) {
 											// Index 0 is used directly, because this branch runs
@@ -1521,6 +1522,7 @@ public partial class GamePlayManager
 									HandsCheck (own_Deck_List, currentSelections);
 									currentSelections.Clear ();
 									currentTransforms.Clear ();
+									canPlayHands = false;
 									if (smartTransform_List.Count > 0) {
 										for (int i = 0; i < own_DeckTransform_List.Count; i++) {
 											if (smartTransform_List [smart_Index].Contains (own_DeckTransform_List [i])) {
@@ -1660,6 +1662,7 @@ public partial class GamePlayManager
 									HandsCheck (own_Deck_List, currentSelections);
 									currentSelections.Clear ();
 									currentTransforms.Clear ();
+									canPlayHands = false;
 									if (smartTransform_List.Count > 0) {
 										for (int i = 0; i < own_DeckTransform_List.Count; i++) {
 											if (smartTransform_List [smart_Index].Contains (own_DeckTransform_List [i])) {
@@ -1800,6 +1803,7 @@ public partial class GamePlayManager
 									HandsCheck (own_Deck_List, currentSelections);
 									currentSelections.Clear ();
 									currentTransforms.Clear ();
+									canPlayHands = false;
 									if (smartTransform_List.Count > 0) {
 										for (int i = 0; i < own_DeckTransform_List.Count; i++) {
 											if (smartTransform_List [smart_Index].Contains (own_DeckTransform_List [i])) {
@@ -1938,6 +1942,7 @@ public partial class GamePlayManager
 									HandsCheck (own_Deck_List, currentSelections);
 									currentSelections.Clear ();
 									currentTransforms.Clear ();
+									canPlayHands = false;
 									if (smartTransform_List.Count > 0) {
 										for (int i = 0; i < own_DeckTransform_List.Count; i++) {
 											if (smartTransform_List [smart_Index].Contains (own_DeckTransform_List [i])) {
@@ -2077,6 +2082,7 @@ public partial class GamePlayManager
 									HandsCheck (own_Deck_List, currentSelections);
 									currentSelections.Clear ();
 									currentTransforms.Clear ();
+									canPlayHands = false;
 									if (smartTransform_List.Count > 0) {
 										for (int i = 0; i < own_DeckTransform_List.Count; i++) {
 											if (smartTransform_List [smart_Index].Contains (own_DeckTransform_List [i])) {
@@ -2216,6 +2222,7 @@ public partial class GamePlayManager
 									HandsCheck (own_Deck_List, currentSelections);
 									currentSelections.Clear ();
 									currentTransforms.Clear ();
+									canPlayHands = false;
 									if (smartTransform_List.Count > 0) {
 										for (int i = 0; i < own_DeckTransform_List.Count; i++) {
 											if (smartTransform_List [smart_Index].Contains (own_DeckTransform_List [i])) {

@@ -201,13 +201,18 @@ public partial class GamePlayManager : MonoBehaviour {
 								}
 							}
 
-							// Clears the no-playable-hand notice, so the flag does not carry over
-							// into South's next turn.
+							// Clears the no-playable-hand notice and the greying, so neither carries
+							// over into South's next turn.
 							if (isNoHand == true) {
 								
 								isNoHand = false;
 								noHand_Transform.FindChild ("noCards_").GetComponent<Animation> ().Play ("NoHand_Out");
-
+								foreach (Transform t in own_DeckTransform_List) {
+									t.FindChild ("Card").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 1);
+									foreach (Transform child in t.FindChild("Card")) {
+										child.GetComponent<tk2dSprite>().color = new Color (1, 1, 1, 1);
+									}
+								}
 							}
 
 						}
@@ -1316,6 +1321,7 @@ public partial class GamePlayManager : MonoBehaviour {
 					
 							currentSelections.Clear();
 							currentTransforms.Clear();
+							canPlayHands = false;
 					
 					
 							// Index 0 is read only when the list holds at least one entry.
@@ -1500,6 +1506,7 @@ public partial class GamePlayManager : MonoBehaviour {
 					
 							currentSelections.Clear();
 							currentTransforms.Clear();
+							canPlayHands = false;
 					
 							if(smartTransform_List.Count > 0)
 							{
@@ -1683,6 +1690,7 @@ public partial class GamePlayManager : MonoBehaviour {
 							
 							currentSelections.Clear();
 							currentTransforms.Clear();
+							canPlayHands = false;
 							
 							
 							if(smartTransform_List.Count > 0)
@@ -1868,6 +1876,7 @@ public partial class GamePlayManager : MonoBehaviour {
 					
 							currentSelections.Clear();
 							currentTransforms.Clear();
+							canPlayHands = false;
 					
 					
 							if(smartTransform_List.Count > 0)
@@ -2050,6 +2059,7 @@ public partial class GamePlayManager : MonoBehaviour {
 					
 							currentSelections.Clear();
 							currentTransforms.Clear();
+							canPlayHands = false;
 					
 							if(smartTransform_List.Count > 0)
 							{
@@ -2232,6 +2242,7 @@ public partial class GamePlayManager : MonoBehaviour {
 					
 							currentSelections.Clear();
 							currentTransforms.Clear();
+							canPlayHands = false;
 					
 					
 							if(smartTransform_List.Count > 0)
@@ -2416,6 +2427,7 @@ public partial class GamePlayManager : MonoBehaviour {
 					
 							currentSelections.Clear();
 							currentTransforms.Clear();
+							canPlayHands = false;
 					
 					
 							if(smartTransform_List.Count > 0)

@@ -624,9 +624,8 @@ public partial class GamePlayManager : MonoBehaviour
                 }
                 else
                 {
-                    // Here the frame band is drawn at random from 1 to 10 instead of from the
-                    // rolled level.
-                    int levelCircle = UnityEngine.Random.Range(1, 11);
+                    // The frame band comes from the rolled level, as for the other seats.
+                    string levelCircle = ((int)(levelRandom3_4 / 10) + 1).ToString();
 
                     frameName3_4 = levelCircle + "_" + UnityEngine.Random.Range(1, 6).ToString();
                 }

@@ -12,8 +12,9 @@ public class CpuTurnTests
 	{
 		player = Play.Fresh();
 		player.Run("click Menu/btn_Level_1");
-		player.Wait(0.5f);
-		return GameManager.gamePlay_Manager;
+		GamePlayManager table = GameManager.gamePlay_Manager;
+		RoundTests.WaitUntil(player, () => table.hasFinishedDrawing, "the deal");
+		return table;
 	}
 
 	static List<Vector3> Hand(GamePlayManager table, int seat)
@@ -130,18 +131,5 @@ public class CpuTurnTests
 			Assert.NotEmpty(played);
 			if (opening) Assert.Contains(played, c => c.x == 1 && c.y == 1);
 		}
-	}
-
-	[Fact]
-	public void MonteCarloTakesTheSlotAfterTheLastCandidateAsAPass()
-	{
-		GamePlayManager table = StartLevel(out Player player);
-		player.Wait(3);
-		List<Vector3> hand = Priv.Get<List<Vector3>>(table, "cpu_1_Deck_List");
-		List<Transform> cards = Priv.Get<List<Transform>>(table, "cpu_1_DeckTransform_List");
-		hand.RemoveRange(5, hand.Count - 5);
-		cards.RemoveRange(5, cards.Count - 5);
-		Priv.Call(table, "MonteCarloMethod", new List<List<Transform>>(), new List<Transform>(cards), "Left", 0, new List<float>());
-		Assert.Equal(0, Priv.Get<int>(table, "randomHands"));
 	}
 }

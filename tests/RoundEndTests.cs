@@ -1,4 +1,5 @@
 using System;
+using CodeStage.AntiCheat.ObscuredTypes;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -98,17 +99,15 @@ public class RoundEndTests
 		Assert.Equal(after[0], GameManager.gameSave.Currency);
 	}
 
+	/// <summary>Also J17: a commission-free perk whose time has passed is no longer owned, and the save says so.</summary>
 	[Fact]
-	public void AWinningPlayerPaysTenPercentCommissionUnlessCommissionFreeIsOwned()
+	public void AWinningPlayerPaysTenPercentCommissionUnlessCommissionFreeIsOwnedAndUnexpired()
 	{
 		GamePlayManager table = Level(out Player player);
-		foreach (bool free in new[] { false, true })
+		foreach (bool free in new[] { true, false })
 		{
-			if (free)
-			{
-				GameManager.gameSave.removeCommision = DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
-				Press(player, "btn_pop_No");
-			}
+			GameManager.gameSave.removeCommision = DateTimeOffset.UtcNow.AddDays(free ? 1 : -1).ToUnixTimeSeconds();
+			if (!free) Press(player, "btn_pop_No");
 			double coins = GameManager.gameSave.Currency, opponents = Opponents(table);
 			WinWithOneCard(player, table);
 			double paid = opponents - Opponents(table);
@@ -119,6 +118,12 @@ public class RoundEndTests
 			Assert.Contains("Player  \"+" + GameManager.CurrencyType(gain) + "\"", screen);
 			Assert.Contains(free ? "\"-0%\"" : "\"-10%\"", screen);
 		}
+		Assert.Equal(0, GameManager.gameSave.removeCommision);
+		Assert.Contains("\"removeCommision\":0,", ObscuredPrefs.GetString("GameSave", ""));
+		Press(player, "btn_pop_Leave");
+		player.Wait(0.5f);
+		player.Run("click Menu/btn_Profile");
+		Assert.Equal(Color.grey, Play.Get<TextMesh>(player, "Profile/Panel/Group/Items/Commision/Timer/Timer").color);
 	}
 
 	[Fact]

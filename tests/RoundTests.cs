@@ -111,6 +111,31 @@ public class RoundTests
 	}
 
 	[Fact]
+	public void AHandTypeButtonThatFindsNothingDropsTheSelectionAndPlayThenRefuses()
+	{
+		GamePlayManager table = Opening(out Player player);
+		List<Transform> cards = Cards(table);
+		foreach (string input in new[] { "tap ", "click " })
+		{
+			// East's 3♦ single comes to the player: the top card beats it; pairs are shown but can't answer it.
+			Arrange(table, HandOrder.East, HandOrder.South, new Vector4(1, 1, 2, 0));
+			Priv.Set(table, "driverOrder", HandOrder.East);
+			player.Wait(0.6f);
+			player.Run("tap " + CardPath(cards[12]));
+			player.Wait(0.1f);
+			Assert.Equal("btn_bg_green", Look(table.btn_Play_Sprite));
+			player.Run(input + "GamePlay/BottomBar/Bottom/btn_Pair");
+			player.Wait(0.1f);
+			Assert.All(cards, card => Assert.False(Up(card)));
+			Assert.Equal("btn_bg_black", Look(table.btn_Play_Sprite));
+			player.Run(input + Middle + "btn_Play");
+			Assert.Equal(HandOrder.South, Turn(table));
+			Assert.Equal(13, Hand(table).Count);
+			Assert.Equal(new Vector4(1, 1, 2, 0), TableHand(table));
+		}
+	}
+
+	[Fact]
 	public void PassIsRefusedWhenLeadingAndOnEastsHandClearsThePlayersTableAndFreesItForEast()
 	{
 		GamePlayManager table = Opening(out Player player);
@@ -163,8 +188,9 @@ public class RoundTests
 	public void WithNothingToBeatTheHandDimsTheSignShowsAndTipPassesFreeingEastsTable()
 	{
 		GamePlayManager table = Opening(out Player player);
-		// West passes East's hand on to the player, who has nothing to beat it; Tip passes, by click and by tap.
-		foreach (string input in new[] { "click ", "tap " })
+		// West passes East's hand on to the player, who has nothing to beat it; Tip passes, by click and by tap,
+		// and so does a clicked Pass; each brightens the hand again.
+		foreach (string input in new[] { "click " + Middle + "btn_Tip", "tap " + Middle + "btn_Tip", "click " + Middle + "btn_Pass" })
 		{
 			Arrange(table, HandOrder.East, HandOrder.West, Unbeatable);
 			WaitUntil(player, () => Turn(table) == HandOrder.South, "the player's turn");
@@ -173,9 +199,10 @@ public class RoundTests
 			Assert.Equal(1f, table.noHand_Transform.FindChild("noCards_").localScale.x);
 			Assert.All(Cards(table), card => Assert.True(Grey(card)));
 
-			player.Run(input + Middle + "btn_Tip");
+			player.Run(input);
 			Assert.Equal(HandOrder.East, Turn(table));
 			Assert.False(table.isNoHand);
+			Assert.All(Cards(table), card => Assert.False(Grey(card)));
 			Assert.Equal(new Vector4(100, 0, 0, 0), TableHand(table));
 		}
 	}

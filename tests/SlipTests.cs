@@ -20,8 +20,9 @@ public class SlipTests
 		return false;
 	}
 
+	/// <summary>Also J4: East's opponent from pool 4 wears a frame band from its level, as every seat does.</summary>
 	[Fact]
-	public void EveryOpponentWithAFemaleSecondPoolNameGetsTheMatchingVoice()
+	public void EveryOpponentWithAFemaleSecondPoolNameGetsTheMatchingVoiceAndEastsFrameBandFollowsItsLevel()
 	{
 		GamePlayManager table = StartLevel(out Player player);
 		bool seenNorth = false, seenEast = false;
@@ -30,7 +31,11 @@ public class SlipTests
 			UnityEngine.Random.seed = seed;
 			table.ColorCheck();
 			if (FromPool(table.cpu_2_Name_Text.text, 4)) { seenNorth = true; Assert.Equal(2, Priv.Get<int>(table, "cpu_2_Voice_Index")); }
-			if (FromPool(table.cpu_3_Name_Text.text, 4)) { seenEast = true; Assert.Equal(2, Priv.Get<int>(table, "cpu_3_Voice_Index")); }
+			if (!FromPool(table.cpu_3_Name_Text.text, 4)) continue;
+			seenEast = true;
+			Assert.Equal(2, Priv.Get<int>(table, "cpu_3_Voice_Index"));
+			string frame = Play.Get<tk2dSprite>(player, "GamePlay/CPU_3/CPU_3_Avatar/Frame").CurrentSprite.name;
+			if (frame.Contains('_')) Assert.StartsWith(int.Parse(Play.Get<TextMesh>(player, "GamePlay/CPU_3/Level").text) / 10 + 1 + "_", frame);
 		}
 		Assert.True(seenNorth && seenEast);
 	}
