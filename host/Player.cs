@@ -153,7 +153,7 @@ public class Player
 		if (renderer != null && renderer.sprite != null) line.Append("  image=" + renderer.sprite.texture.width + "x" + renderer.sprite.texture.height);
 		Color? colour = sprite != null ? sprite.color : text != null ? text.color : (Color?)null;
 		if (colour.HasValue && colour.Value != Color.white) line.Append("  colour=" + colour.Value);
-		if (t.name.Contains("(Clone)")) line.Append("  x=" + t.localPosition.x.ToString("0.##", CultureInfo.InvariantCulture));
+		if (t.name.Contains("(Clone)") || (t.parent != null && t.parent.name == "PlayerCards")) line.Append("  x=" + t.localPosition.x.ToString("0.##", CultureInfo.InvariantCulture));
 		output.WriteLine(line.ToString());
 		foreach (Transform child in t)
 			if (child.gameObject.activeSelf) Show(child, path + "/" + NameIn(child, Children(t)));

@@ -125,7 +125,6 @@ public static partial class Scene
 		roots.Add(dialog);
 		roots.Add(profile);
 		roots.Add(BuildLoading());
-		roots.Add(BuildTableEffect());
 		return roots;
 	}
 
@@ -142,17 +141,6 @@ public static partial class Scene
 		loading.club_Color = new Color(0.1f, 0.5f, 0.2f, 1);
 		loading.diamond_Color = new Color(0.9f, 0.5f, 0.1f, 1);
 		return parent;
-	}
-
-	static GameObject BuildTableEffect()
-	{
-		GameObject effect = Obj("TableEffect", null, 0, 0, 0);
-		Transparency transparency = effect.AddComponent<Transparency>();
-		transparency.frameSprite = Sprite("Frame", effect.transform, "Effect_Frame");
-		transparency.ribbonSprite = Sprite("Ribbon", effect.transform, "Effect_Ribbon");
-		transparency.textSprite = Sprite("Text", effect.transform, "Effect_Text");
-		transparency.alphaValue = 1;
-		return effect;
 	}
 
 	static Transform BuildShout()

@@ -22,7 +22,8 @@ public static partial class Scene
 	/// <summary>
 	/// "GameOver" (GameOverManager, anim_GameOver) with its "Screen" hidden: GameOver_In's end state shows the
 	/// screen, GameOver_Out's hides it. Each seat column holds exactly Line, Name, Frame, End, Card and the slots
-	/// "1".."6" in that order; GameOver_Loser_In scales its active slots to 1.
+	/// "1".."6" in that order; GameOver_Loser_In hides a loser's End text and scales its active slots to 1, and
+	/// GameOver_Loser_Out shows End again. The player's balance is the table's player money text.
 	/// </summary>
 	static GameObject BuildGameOver(GameManager gameManager, GamePlayManager gamePlay, Transform spawner)
 	{
@@ -45,7 +46,7 @@ public static partial class Scene
 		Sprite("Background", screen, "gameover_bg").transform.localPosition = new Vector3(0, 0, 1);
 		gom.tempText = Text("PPC", screen, "", -1, 4.4f);
 		gom.priceText = Text("Price", screen, "", 1.5f, 4.4f);
-		gom.playerInGameCurrency = Text("Balance", screen, "", -4.8f, -4.6f);
+		gom.playerInGameCurrency = gamePlay.playerCurrency;
 
 		GameObject win = Inactive(Sprite("Win", screen, "win", -4.8f, 0).gameObject);
 		Anim(win, "Win_In");
@@ -61,6 +62,8 @@ public static partial class Scene
 		{
 			Transform column = Obj(seats[s], screen, columns[s], 0).transform;
 			Animation anim = Anim(column.gameObject, "GameOver_Loser_In", "GameOver_Loser_Out");
+			anim.SetCurve("GameOver_Loser_In", (t, played) => t.FindChild("End").gameObject.SetActive(false));
+			anim.SetEndState("GameOver_Loser_Out", t => t.FindChild("End").gameObject.SetActive(true));
 			anim.SetEndState("GameOver_Loser_In", t =>
 			{
 				foreach (Transform slot in t)

@@ -166,7 +166,8 @@ public static partial class Scene
 
 	/// <summary>
 	/// A seat's table (tag = seat number the effect code switches on) with exactly Effects, Pass, [YouWin,] Clear.
-	/// Pass is shown only by the "Pass" clip; the Effect_* clips show Effects; Effect_YouWin / Effect_Dragon show YouWin.
+	/// Pass is shown only by the "Pass" clip; the Effect_* clips show Effects and fade its alphaValue from 1 to 0;
+	/// Effect_YouWin / Effect_Dragon show YouWin.
 	/// </summary>
 	static Transform CardTable(string name, Transform parent, string tag, float x, float y, bool player)
 	{
@@ -178,7 +179,7 @@ public static partial class Scene
 		fade.frameSprite = Sprite("Frame", effects.transform, "effect_frame_1");
 		fade.ribbonSprite = Sprite("Ribbon", effects.transform, "ribbons_blue", 0, -1.6f);
 		fade.textSprite = Sprite("Text", effects.transform, "", 0, -1.6f);
-		fade.alphaValue = 1;
+		fade.alphaValue = 0;
 		Inactive(Sprite("Pass", table.transform, "pass_EN_US").gameObject);
 		if (player) YouWin(table.transform);
 		Inactive(Sprite("Clear", table.transform, "clear").gameObject);
@@ -186,7 +187,11 @@ public static partial class Scene
 		Animation anim = Anim(table, "PlayCard", "Pass", "Effect_YouWin");
 		anim.SetEndState("Pass", t => t.FindChild("Pass").gameObject.SetActive(true));
 		Action<Transform> showEffects = t => t.FindChild("Effects").gameObject.SetActive(true);
-		foreach (string seat in new[] { "Effect_Player", "Effect_CPU_1", "Effect_CPU_2", "Effect_CPU_3" }) anim.SetEndState(seat, showEffects);
+		foreach (string seat in new[] { "Effect_Player", "Effect_CPU_1", "Effect_CPU_2", "Effect_CPU_3" })
+		{
+			anim.SetEndState(seat, showEffects);
+			anim.SetCurve(seat, (t, played) => t.FindChild("Effects").GetComponent<Transparency>().alphaValue = 1 - played);
+		}
 		anim.SetEndState("Effect_YouWin", t => t.FindChild("YouWin").gameObject.SetActive(true));
 		DragonClips(anim);
 		return table.transform;

@@ -84,7 +84,7 @@ public class RoundEndTests
 		string screen = Play.Screen(player, "GameOver/Screen");
 		Assert.Contains("Price  \"100\"", screen);
 		Assert.Contains("Deltas/Player  \"" + (change > 0 ? "+" : "-") + GameManager.CurrencyType(change) + "\"", screen);
-		Assert.Contains("Balance  \"" + GameManager.CurrencyType(after[0]) + "\"", screen);
+		Assert.Equal(GameManager.CurrencyType(after[0]), Play.Get<TextMesh>(player, "GamePlay/PlayerCurrency/Currency").text);
 		Assert.Contains("Number  \"-10%\"", screen);
 
 		GameSave save = GameManager.gameSave;
@@ -97,6 +97,28 @@ public class RoundEndTests
 		Play.Restart();
 		Assert.Equal(new List<double> { change }, GameManager.gameSave.History);
 		Assert.Equal(after[0], GameManager.gameSave.Currency);
+	}
+
+	[Fact]
+	public void TheEndTextStandsOnlyInThisRoundsWinnersColumnAndReusedCardsShowTheirPlace()
+	{
+		GamePlayManager table = Level(out Player player);
+		WinWithOneCard(player, table);
+		Assert.Contains("GameOver/Screen/Player/End  \"Cleared!\"", Play.Screen(player, "GameOver/Screen"));
+
+		// West holds the table with one card left: East and North pass, and West leads it out.
+		Press(player, "btn_pop_No");
+		RoundTests.WaitUntil(player, () => table.hasFinishedDrawing, "the deal");
+		string[] hand = Play.Screen(player, "GamePlay/PlayerCards").Split('\n');
+		Assert.Equal(13, Array.FindAll(hand, line => System.Text.RegularExpressions.Regex.IsMatch(line, "^GamePlay/PlayerCards/[^/]+  x=")).Length);
+		Priv.Get<List<Vector3>>(table, "cpu_1_Deck_List").RemoveRange(1, 12);
+		Priv.Get<List<Transform>>(table, "cpu_1_DeckTransform_List").RemoveRange(1, 12);
+		RoundTests.Arrange(table, HandOrder.West, HandOrder.East, RoundTests.Unbeatable);
+		WaitForDialog(player);
+		Assert.Equal("CPU_1", table.currentWinner);
+		string screen = Play.Screen(player, "GameOver/Screen");
+		Assert.Contains("GameOver/Screen/CPU_1/End  \"Cleared!\"", screen);
+		Assert.DoesNotContain("Player/End", screen);
 	}
 
 	/// <summary>Also J17: a commission-free perk whose time has passed is no longer owned, and the save says so.</summary>

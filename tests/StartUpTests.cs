@@ -79,15 +79,24 @@ public class StartUpTests
 	}
 
 	[Fact]
-	public void TableEffectSpritesFadeTogether()
+	public void APlayedHandsTableEffectShowsWhileItsClipPlaysAndHasFadedWhenItEnds()
 	{
-		Player player = Play.Fresh();
-		Transparency effect = Play.Get<Transparency>(player, "TableEffect");
-		effect.ribbonSprite.color = new Color(1, 0, 0, 1);
-		effect.alphaValue = 0.25f;
-		player.Wait(0.05f);
-		foreach (tk2dSprite sprite in new[] { effect.frameSprite, effect.ribbonSprite, effect.textSprite })
-			Assert.Equal(0.25f, sprite.color.a);
-		Assert.Equal(new Color(1, 0, 0, 0.25f), effect.ribbonSprite.color);
+		for (int deal = 0; deal < 40; deal++)
+		{
+			GamePlayManager table = RoundTests.Opening(out Player player);
+			player.Run("tap GamePlay/MiddleButtons/btn_Tip");
+			player.Run("click GamePlay/MiddleButtons/btn_Play");
+			// Singles and pairs play no effect clip; triples and five-card hands do.
+			if (RoundTests.TableHand(table).x < 3) continue;
+			Transparency effect = Play.Get<Transparency>(player, "GamePlay/TableCards/PlayerTable/Effects");
+			tk2dSprite[] sprites = { effect.frameSprite, effect.ribbonSprite, effect.textSprite };
+			player.Wait(0.1f);
+			Assert.True(effect.gameObject.activeInHierarchy && effect.frameSprite.color.a > 0);
+			Assert.All(sprites, sprite => Assert.Equal(effect.frameSprite.color.a, sprite.color.a));
+			player.Wait(0.5f);
+			Assert.All(sprites, sprite => Assert.Equal(0f, sprite.color.a));
+			return;
+		}
+		Assert.Fail("the player never opened with a triple or a five-card hand");
 	}
 }

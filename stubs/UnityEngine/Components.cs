@@ -212,23 +212,27 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// A clip plays for its length in simulated time; when it ends, the end state the scene declared for that clip name
-	/// (SetEndState) is applied. A clip with no declared end state moves nothing. Unknown names play as a blank clip.
+	/// A clip plays for its length in simulated time; while it plays, the curve the scene declared for that clip name
+	/// (SetCurve) gets the played fraction, 0 to 1, every frame; when it ends, the declared end state (SetEndState) is
+	/// applied. A clip with neither moves nothing. Unknown names play as a blank clip.
 	/// </summary>
 	public class Animation : Behaviour
 	{
 		public static float defaultLength = 0.5f;
 		readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
 		readonly Dictionary<string, Action<Transform>> endStates = new Dictionary<string, Action<Transform>>();
+		readonly Dictionary<string, Action<Transform, float>> curves = new Dictionary<string, Action<Transform, float>>();
 		readonly Queue<string> queued = new Queue<string>();
 		public AnimationClip clip;
 		public bool playAutomatically = true;
 		public string playing { get; private set; }
-		float remaining;
+		float remaining, length;
 
 		public bool isPlaying { get { return playing != null; } }
 
 		public void SetEndState(string clipName, Action<Transform> endState) { endStates[clipName] = endState; }
+
+		public void SetCurve(string clipName, Action<Transform, float> curve) { curves[clipName] = curve; }
 
 		public void AddClip(AnimationClip newClip, string newName)
 		{
@@ -248,7 +252,13 @@ namespace UnityEngine
 		void Begin(string animation)
 		{
 			playing = animation;
-			remaining = clips.TryGetValue(animation, out AnimationClip c) && c != null ? c.length : defaultLength;
+			remaining = length = clips.TryGetValue(animation, out AnimationClip c) && c != null ? c.length : defaultLength;
+			Sample(0);
+		}
+
+		void Sample(float fraction)
+		{
+			if (curves.TryGetValue(playing, out Action<Transform, float> curve)) curve(transform, Math.Min(fraction, 1));
 		}
 
 		public void PlayQueued(string animation)
@@ -268,6 +278,7 @@ namespace UnityEngine
 		{
 			if (playing == null) return;
 			remaining -= dt;
+			Sample(remaining > 1e-5f ? 1 - remaining / length : 1);
 			if (remaining > 1e-5f) return;
 			string ended = playing;
 			playing = null;
