@@ -129,7 +129,8 @@ public class Player
 		foreach (Transform child in t) yield return child;
 	}
 
-	/// <summary>Each active object under path (or the whole scene): its path, text, sprite name and colour where not white.</summary>
+	/// <summary>Each active object under path (or the whole scene): its path, text, sprite name and colour where not white,
+	/// and a picture's size with its centre pixel's colour where not white.</summary>
 	public void Show(string path)
 	{
 		if (path != null)
@@ -150,7 +151,13 @@ public class Player
 		tk2dBaseSprite sprite = t.GetComponent<tk2dBaseSprite>();
 		if (sprite != null && sprite.CurrentSprite != null && sprite.CurrentSprite.name != "") line.Append("  sprite=" + sprite.CurrentSprite.name);
 		SpriteRenderer renderer = t.GetComponent<SpriteRenderer>();
-		if (renderer != null && renderer.sprite != null) line.Append("  image=" + renderer.sprite.texture.width + "x" + renderer.sprite.texture.height);
+		if (renderer != null && renderer.sprite != null)
+		{
+			Texture2D image = renderer.sprite.texture;
+			line.Append("  image=" + image.width + "x" + image.height);
+			Color centre = image.GetPixels()[image.height / 2 * image.width + image.width / 2];
+			if (centre != Color.white) line.Append("  centre=" + centre);
+		}
 		Color? colour = sprite != null ? sprite.color : text != null ? text.color : (Color?)null;
 		if (colour.HasValue && colour.Value != Color.white) line.Append("  colour=" + colour.Value);
 		if (t.name.Contains("(Clone)") || (t.parent != null && t.parent.name == "PlayerCards")) line.Append("  x=" + t.localPosition.x.ToString("0.##", CultureInfo.InvariantCulture));

@@ -100,8 +100,8 @@ public class MenuManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Starts a match at a level (1-based): shows the table, sets it up once with ColorCheck and
-	/// deals the first round.
+	/// Starts a match at a level (1-based): shows the table, takes the online service's profiles,
+	/// sets the table up once with ColorCheck and deals the first round.
 	/// </summary>
 	public void StartLevel(int level){
 		GameManager.level_Manager.currentLevel = level;
@@ -109,6 +109,7 @@ public class MenuManager : MonoBehaviour {
 		GameManager.game_Manager.gamePlay_Obj.SetActive(true);
 		menu_Obj.SetActive(false);
 		GameManager.currentScene = CurrentScene.Gameplay;
+		GamePlayManager.cpu_Infos = OnlineService.Players();
 		GameManager.gamePlay_Manager.ColorCheck();
 		GameManager.gamePlay_Manager.StartCoroutine(GameManager.gamePlay_Manager.DrawCards());
 	}

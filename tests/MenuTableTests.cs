@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Text.Json;
 using UnityEngine;
 using Xunit;
 
@@ -101,47 +102,50 @@ public class MenuTableTests
 	const string DefaultUrl = "https://lh3.googleusercontent.com/-XdUIqdMkCWA/AAAAAAAAAAI/AAAAAAAAAAA/4252rscbv5M/photo.jpg";
 
 	[Fact]
-	public void TenOnlineProfilesSeatOpponentsWithTheirNamesLevelsFramesAndRescaledAvatars()
+	public void OnlineProfilesFromTheServiceSeatOpponentsWithTheirNamesLevelsFramesAndRescaledAvatarsOnlyFromTen()
 	{
 		Player player = Play.Fresh();
 		string folder = Application.persistentDataPath;
 		File.WriteAllBytes(Path.Combine(folder, "red.png"), Png(5));
 		File.WriteAllBytes(Path.Combine(folder, "eight.png"), Png(8));
 		List<Friend> profiles = new List<Friend> { new Friend { name = GameManager.gameSave.PlayerName, imageURL = DefaultUrl, headFrame = "S1", titleLevel = 1 } };
-		for (int i = 0; i < 10; i++)
+		for (int i = 0; i < 11; i++)
 			profiles.Add(new Friend
 			{
 				name = "Online_" + i, headFrame = "S" + (i + 1), titleLevel = 40 + i,
 				imageURL = i % 3 == 0 ? DefaultUrl : new Uri(Path.Combine(folder, i % 3 == 1 ? "eight.png" : "red.png")).AbsoluteUri
 			});
-		GamePlayManager.cpu_Infos = profiles.ToArray();
-		try
+		JsonSerializerOptions fields = new JsonSerializerOptions { IncludeFields = true };
+		File.WriteAllText(Path.Combine(folder, "online_players.json"), JsonSerializer.Serialize(profiles.Take(9), fields));
+		player.Run("click Menu/btn_Level_1");
+		for (int s = 1; s <= 3; s++) Assert.DoesNotContain(profiles, f => f.name == Text(player, "GamePlay/CPU_" + s + "/Name"));
+
+		File.WriteAllText(Path.Combine(folder, "online_players.json"), JsonSerializer.Serialize(profiles, fields));
+		player = Play.Restart();
+		UnityEngine.Random.seed = 2; // seats the three kinds of picture: a PNG, an 8-pixel one, the default URL
+		player.Run("click Menu/btn_Level_1");
+		player.Wait(0.1f);
+		HashSet<string> names = new HashSet<string>();
+		HashSet<string> pictures = new HashSet<string>();
+		for (int s = 1; s <= 3; s++)
 		{
-			UnityEngine.Random.seed = 6; // seats the three kinds of picture: a PNG, an 8-pixel one, the default URL
-			player.Run("click Menu/btn_Level_1");
-			player.Wait(0.1f);
-			HashSet<string> names = new HashSet<string>();
-			HashSet<string> pictures = new HashSet<string>();
-			for (int s = 1; s <= 3; s++)
-			{
-				string seat = "GamePlay/CPU_" + s + "/";
-				Friend profile = profiles.Single(f => f.name == Text(player, seat + "Name"));
-				Assert.NotEqual(GameManager.gameSave.PlayerName, profile.name);
-				names.Add(profile.name);
-				pictures.Add(profile.imageURL);
-				Assert.Equal(profile.titleLevel.ToString(), Text(player, seat + "Level"));
-				Assert.Equal(profile.headFrame, Play.Get<tk2dSprite>(player, seat + "CPU_" + s + "_Avatar/Frame").CurrentSprite.name);
-				Texture2D avatar = Play.Get<SpriteRenderer>(player, seat + "CPU_" + s + "_Avatar").sprite.texture;
-				if (!profile.imageURL.EndsWith("red.png")) { Assert.Same(GameManager.originalTexture, avatar); continue; }
-				Assert.True(avatar.width == 129 && avatar.height == 129);
-				Color middle = avatar.GetPixels()[64 * 129 + 64];
-				Assert.Equal(200 / 255f, middle.r, 2);
-				Assert.Equal(0f, middle.b, 2);
-			}
-			Assert.Equal(3, names.Count);
-			Assert.Equal(3, pictures.Count);
+			string seat = "GamePlay/CPU_" + s + "/";
+			Friend profile = profiles.Single(f => f.name == Text(player, seat + "Name"));
+			Assert.NotEqual(GameManager.gameSave.PlayerName, profile.name);
+			names.Add(profile.name);
+			pictures.Add(profile.imageURL);
+			Assert.Equal(profile.titleLevel.ToString(), Text(player, seat + "Level"));
+			Assert.Equal(profile.headFrame, Play.Get<tk2dSprite>(player, seat + "CPU_" + s + "_Avatar/Frame").CurrentSprite.name);
+			Texture2D avatar = Play.Get<SpriteRenderer>(player, seat + "CPU_" + s + "_Avatar").sprite.texture;
+			if (!profile.imageURL.EndsWith("red.png")) { Assert.Same(GameManager.originalTexture, avatar); continue; }
+			Assert.True(avatar.width == 129 && avatar.height == 129);
+			Color middle = avatar.GetPixels()[64 * 129 + 64];
+			Assert.Equal(200 / 255f, middle.r, 2);
+			Assert.Equal(0f, middle.b, 2);
+			Assert.Contains("image=129x129  centre=RGBA(0.78, 0.00, 0.00, 1.00)", Play.Screen(player, seat + "CPU_" + s + "_Avatar"));
 		}
-		finally { GamePlayManager.cpu_Infos = null; }
+		Assert.Equal(3, names.Count);
+		Assert.Equal(3, pictures.Count);
 	}
 
 	/// <summary>A size×size red PNG: signature, IHDR, zlib-packed RGB rows, IEND.</summary>
