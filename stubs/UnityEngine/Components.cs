@@ -258,7 +258,7 @@ namespace UnityEngine
 
 		void Sample(float fraction)
 		{
-			if (curves.TryGetValue(playing, out Action<Transform, float> curve)) curve(transform, Math.Min(fraction, 1));
+			if (curves.TryGetValue(playing, out Action<Transform, float> curve)) curve(transform, fraction);
 		}
 
 		public void PlayQueued(string animation)
