@@ -405,11 +405,11 @@ public class GameManager : MonoBehaviour {
 			if(tempTransform.position.x == 0 && tempTransform.position.y == 0){
 				mainCameraChangeSize = new Vector3(0.5f, 0.5f, 0f);
 			} else if(tempTransform.position.x != 0 && tempTransform.position.y != 0){
-				mainCameraChangeSize = new Vector3((float)mainCameraChangeSize.x / 1136, (float)mainCameraChangeSize.y / 640, 0);
+				mainCameraChangeSize = new Vector3((float)mainCameraChangeSize.x / Screen.width, (float)mainCameraChangeSize.y / Screen.height, 0);
 			} else if(tempTransform.position.x == 0 && tempTransform.position.y != 0){
-				mainCameraChangeSize = new Vector3(0.5f, (float)mainCameraChangeSize.y / 640, 0);
+				mainCameraChangeSize = new Vector3(0.5f, (float)mainCameraChangeSize.y / Screen.height, 0);
 			} else {
-				mainCameraChangeSize = new Vector3((float)mainCameraChangeSize.x / 1136, 0.5f, 0);
+				mainCameraChangeSize = new Vector3((float)mainCameraChangeSize.x / Screen.width, 0.5f, 0);
 			}
 			mainCameraChangeSize = Camera.main.ViewportToWorldPoint(mainCameraChangeSize);
 			tempTransform.position = new Vector3(mainCameraChangeSize.x, mainCameraChangeSize.y, tempTransform.position.z);

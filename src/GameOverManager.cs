@@ -611,11 +611,11 @@ public class GameOverManager : MonoBehaviour {
 				// where the player wins.
 				AchievementCalculation ();
 				if(GameManager.gameSave.removeCommision == 0){
-					// float.Parse uses the current culture. An Effect value written with a decimal
-					// point is read under that culture's rules.
-					score_Player_GameOver = score_Player_GameOver + (System.Math.Round(score_Player_GameOver * float.Parse(GameManager.TextString("Title", "Title_" + GameManager.gameSave.CurrentTitle, "Effect"))) - System.Math.Round((score_Player_GameOver * 0.1f)));
+					// The Effect value is written with a decimal point, so it is read in the invariant
+					// culture.
+					score_Player_GameOver = score_Player_GameOver + (System.Math.Round(score_Player_GameOver * float.Parse(GameManager.TextString("Title", "Title_" + GameManager.gameSave.CurrentTitle, "Effect"), System.Globalization.CultureInfo.InvariantCulture)) - System.Math.Round((score_Player_GameOver * 0.1f)));
 				}else{
-					score_Player_GameOver = score_Player_GameOver + System.Math.Round(score_Player_GameOver * float.Parse(GameManager.TextString("Title", "Title_" + GameManager.gameSave.CurrentTitle, "Effect")));
+					score_Player_GameOver = score_Player_GameOver + System.Math.Round(score_Player_GameOver * float.Parse(GameManager.TextString("Title", "Title_" + GameManager.gameSave.CurrentTitle, "Effect"), System.Globalization.CultureInfo.InvariantCulture));
 				}
 				if (score_CPU_1_GameOver > gameplayManager.cpu_1_Currency) {
 					gameplayManager.cpu_1_Currency -= gameplayManager.cpu_1_Currency;
@@ -818,7 +818,7 @@ public class GameOverManager : MonoBehaviour {
 					child.FindChild(child.name).GetComponent<TextMesh>().text = title;
 					child.FindChild(child.name).GetComponent<TextMesh>().fontSize = 35;
 					// The Effect fraction is shown as a percentage, so 0.2 is shown as "+ 20%".
-					child.FindChild(child.name).FindChild("Number").GetComponent<TextMesh>().text = "+ " + (float.Parse(GameManager.TextString("Title", "Title_" + GameManager.gameSave.CurrentTitle, "Effect")) * 100).ToString() + "%";
+					child.FindChild(child.name).FindChild("Number").GetComponent<TextMesh>().text = "+ " + (float.Parse(GameManager.TextString("Title", "Title_" + GameManager.gameSave.CurrentTitle, "Effect"), System.Globalization.CultureInfo.InvariantCulture) * 100).ToString() + "%";
 					child.FindChild(child.name).FindChild("Number").GetComponent<TextMesh>().color = coffeeColor;
 					child.FindChild(child.name).FindChild("Number").localScale = new Vector3(1, 1, 1);
                 }

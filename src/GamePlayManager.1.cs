@@ -251,8 +251,7 @@ public partial class GamePlayManager : MonoBehaviour
 			if((cpu_1_Deck_List.Count <= 5 || cpu_2_Deck_List.Count <= 5 || cpu_3_Deck_List.Count <= 5 || own_Deck_List.Count <= 5) && Random.Range(0,100) >= dumbCPU_Chance)
 			{
 				// The candidates are the distinct playable choices AISimulation makes here; the
-				// index after the last one is the pass slot. MonteCarloMethod clears the transform
-				// list it gets, so it gets a copy.
+				// index after the last one is the pass slot.
 				List<List<Vector3>> candidates = new List<List<Vector3>>();
 				List<List<Transform>> candidateTransforms = new List<List<Transform>>();
 				for(int i=0;i<8;i++)

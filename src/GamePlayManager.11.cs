@@ -608,9 +608,8 @@ public partial class GamePlayManager : MonoBehaviour {
 					Vector3 npVector = tempList [ii];
 					Vector3 npVectorS = tempList [ii];
 					if (npVectorS.x > tempCurrentTableHands.y) {
-						// copyValue builds up across ii and is only reset at line 768, after this
-						// loop ends. So each later candidate carries every earlier card that beat
-						// the table and was not filtered out.
+						// copyValue holds only this card: it is emptied at the end of each pass of
+						// the loop.
 						copyValue.Add (tempList [ii]);
 					} else if (npVectorS.x == tempCurrentTableHands.y) {
 						if (npVector.y > tempCurrentTableHands.z) {
@@ -858,8 +857,7 @@ public partial class GamePlayManager : MonoBehaviour {
 							}
 						}
 					}
-					// Only non-empty sets are added. Because copyValue grows over the loop, these
-					// candidates can hold many cards, and a set of 13 or more is forced as the
+					// Only non-empty sets are added, and a set of 13 or more is forced as the
 					// choice below.
 					if (copyValue.Count > 0) {
 						tempHandList.Add (new List<Vector3> (copyValue));
@@ -985,7 +983,7 @@ public partial class GamePlayManager : MonoBehaviour {
 				switch(tempOrder){
 				case HandOrder.West:
 					// The reset condition holds when tempCurrentOrder is the seat that follows
-					// West. In the South case it compares with West, not East.
+					// West.
 					if(tempCurrentOrder == HandOrder.South){
 						tempCurrentTableHands = new Vector4(100f,0,0f,0f);
 					}
@@ -1004,7 +1002,7 @@ public partial class GamePlayManager : MonoBehaviour {
 					tempOrder = HandOrder.North;
 					break;
 				case HandOrder.South:
-					if(tempCurrentOrder == HandOrder.West){
+					if(tempCurrentOrder == HandOrder.East){
 						tempCurrentTableHands = new Vector4(100f,0,0f,0f);
 					}
 					tempOrder = HandOrder.East;
@@ -1217,9 +1215,9 @@ public partial class GamePlayManager : MonoBehaviour {
 					if (HasPair (havepVector1V1, tempList [i + 1].x)) {
 						if (tempList [i].x == tempCurrentTableHands.y) {
 							if (tempList [i].y > tempCurrentTableHands.z) {
-								// Only the Hard case adds pairs. Under any other difficulty no
-								// pair is ever offered against a pair.
+								// Every difficulty adds pairs the Hard way.
 								switch (difficulty.ToString ()) {
+								default:
 								case "Hard":
 									if (tempList [i].x == 13) {
 										// Pairs of 13 and 12 are only considered while no
@@ -1278,6 +1276,7 @@ public partial class GamePlayManager : MonoBehaviour {
 								}
 							} else if (tempList [i + 1].y > tempCurrentTableHands.z) {
 								switch (difficulty.ToString ()) {
+								default:
 								case "Hard":
 									if (tempList [i].x == 13) {
 										if (tempHandList.Count == 0) {
@@ -1329,6 +1328,7 @@ public partial class GamePlayManager : MonoBehaviour {
 							}
 						} else if (tempList [i].x > tempCurrentTableHands.y) {
 							switch (difficulty.ToString ()) {
+							default:
 							case "Hard":
 								if (tempList [i].x == 13) {
 									if (tempHandList.Count == 0) {
@@ -1389,6 +1389,7 @@ public partial class GamePlayManager : MonoBehaviour {
 							if (tempList [i].x == tempCurrentTableHands.y) {
 								if (tempList [i].y > tempCurrentTableHands.z) {
 									switch (difficulty.ToString ()) {
+									default:
 									case "Hard":
 										if (tempList [i].x == 13) {
 											if (tempHandList.Count == 0) {
@@ -1439,6 +1440,7 @@ public partial class GamePlayManager : MonoBehaviour {
 									}
 								} else if (tempList [i - 1].y > tempCurrentTableHands.z) {
 									switch (difficulty.ToString ()) {
+									default:
 									case "Hard":
 										if (tempList [i].x == 13) {
 											if (tempHandList.Count == 0) {
@@ -1490,6 +1492,7 @@ public partial class GamePlayManager : MonoBehaviour {
 								}
 							} else if (tempList [i].x > tempCurrentTableHands.y) {
 								switch (difficulty.ToString ()) {
+								default:
 								case "Hard":
 									if (tempList [i].x == 13) {
 										if (tempHandList.Count == 0) {
@@ -1666,7 +1669,7 @@ public partial class GamePlayManager : MonoBehaviour {
 					tempOrder = HandOrder.North;
 					break;
 				case HandOrder.South:
-					if(tempCurrentOrder == HandOrder.West){
+					if(tempCurrentOrder == HandOrder.East){
 						tempCurrentTableHands = new Vector4(100f,0,0f,0f);
 					}
 					tempOrder = HandOrder.East;
@@ -2048,7 +2051,7 @@ public partial class GamePlayManager : MonoBehaviour {
 					tempOrder = HandOrder.North;
 					break;
 				case HandOrder.South:
-					if(tempCurrentOrder == HandOrder.West){
+					if(tempCurrentOrder == HandOrder.East){
 						tempCurrentTableHands = new Vector4(100f,0,0f,0f);
 					}
 					tempOrder = HandOrder.East;
@@ -2530,7 +2533,7 @@ public partial class GamePlayManager : MonoBehaviour {
 					tempOrder = HandOrder.North;
 					break;
 				case HandOrder.South:
-					if(tempCurrentOrder == HandOrder.West){
+					if(tempCurrentOrder == HandOrder.East){
 						tempCurrentTableHands = new Vector4(100f,0,0f,0f);
 					}
 					tempOrder = HandOrder.East;
@@ -2790,9 +2793,8 @@ public partial class GamePlayManager : MonoBehaviour {
 					if (HasThreeOfAKind (sett1, sett3, sett4.x)) {
 						Vector3 sett5 = tempList [i];
 						if (sett5.x > tempCurrentTableHands.y) {
-							// Any neighbouring pair of a different rank can complete the house.
-							// Only the Hard case adds it, so under other difficulties no full
-							// house is offered here.
+							// Any neighbouring pair of a different rank can complete the house,
+							// added the Hard way under every difficulty.
 							for (int ii = 0; ii < tempList.Count; ii++) {
 								if (ii != tempList.Count - 1) {
 									Vector3 sett6 = tempList [ii];
@@ -2804,6 +2806,7 @@ public partial class GamePlayManager : MonoBehaviour {
 										Vector3 sett11 = tempList [ii + 1];
 										if (HasPair (sett10, sett11.x)) {
 											switch (difficulty.ToString ()) {
+											default:
 											case "Hard":
 												Vector3 sett17 = tempList [i];
 												float sett18 = sett17.x;
@@ -3009,7 +3012,7 @@ public partial class GamePlayManager : MonoBehaviour {
 					tempOrder = HandOrder.North;
 					break;
 				case HandOrder.South:
-					if(tempCurrentOrder == HandOrder.West){
+					if(tempCurrentOrder == HandOrder.East){
 						tempCurrentTableHands = new Vector4(100f,0,0f,0f);
 					}
 					tempOrder = HandOrder.East;
@@ -3206,9 +3209,8 @@ public partial class GamePlayManager : MonoBehaviour {
 					}
 					break;
 				}
-				// i == 0 limits the search to a four of a kind at the very start of the sorted
-				// hand, which under descending order is the highest rank.
-				if (i < tempList.Count - 3 && i == 0) {
+				// A four of a kind may start at any i, as in the other table kinds.
+				if (i < tempList.Count - 3 && i >= 0) {
 					Vector3 sett = tempList [i];
 					float sett1 = sett.x;
 					Vector3 sett2 = tempList [i + 1];
@@ -3359,7 +3361,7 @@ public partial class GamePlayManager : MonoBehaviour {
 					tempOrder = HandOrder.North;
 					break;
 				case HandOrder.South:
-					if(tempCurrentOrder == HandOrder.West){
+					if(tempCurrentOrder == HandOrder.East){
 						tempCurrentTableHands = new Vector4(100f,0,0f,0f);
 					}
 					tempOrder = HandOrder.East;
@@ -3742,7 +3744,7 @@ public partial class GamePlayManager : MonoBehaviour {
 					tempOrder = HandOrder.North;
 					break;
 				case HandOrder.South:
-					if(tempCurrentOrder == HandOrder.West){
+					if(tempCurrentOrder == HandOrder.East){
 						tempCurrentTableHands = new Vector4(100f,0,0f,0f);
 					}
 					tempOrder = HandOrder.East;

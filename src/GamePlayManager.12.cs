@@ -32,19 +32,20 @@ public partial class GamePlayManager : MonoBehaviour
 		while (parent.childCount > transformIndex) {
 			foreach (Transform child in parent) {
 				// Which names are spared depends on the table, and matches the counts set in
-				// transformIndex above. Only active children are returned to the CardSpawner pool.
+				// transformIndex above. Every other child, active or not, goes back to the
+				// CardSpawner pool.
 				if (parent != playerTableTransforms && parent != dragonCards_Transform) {
-					if (child.name != "Effects" && child.name != "Pass" && child.name != "Clear" && child.gameObject.activeSelf) {
+					if (child.name != "Effects" && child.name != "Pass" && child.name != "Clear") {
 						child.parent = spawnerTransform;
 						PathologicalGames.PoolManager.Pools ["CardSpawner"].Despawn (child);
 					}
 				} else if (parent == dragonCards_Transform) {
-					if (child.name != "YouWin" && child.gameObject.activeSelf) {
+					if (child.name != "YouWin") {
 						child.parent = spawnerTransform;
 						PathologicalGames.PoolManager.Pools ["CardSpawner"].Despawn (child);
 					}
 				} else {
-					if (child.name != "Effects" && child.name != "Pass" && child.name != "YouWin" && child.name != "Clear" && child.gameObject.activeSelf) {
+					if (child.name != "Effects" && child.name != "Pass" && child.name != "YouWin" && child.name != "Clear") {
 						child.parent = spawnerTransform;
 						PathologicalGames.PoolManager.Pools ["CardSpawner"].Despawn (child);
 					}

@@ -204,7 +204,7 @@ public partial class GamePlayManager : MonoBehaviour
 						player_AudioPlayer.PlayOneShot(woman_2[(int)currentTableHands.x - 1]);
 					}
 					break;
-				case 4:
+				case 3:
 					// 男生語音１
 					if(currentTableHands.x == 1 && currentTableHands.y == 13 && currentTableHands.z == 4){
 						player_AudioPlayer.PlayOneShot(man_1[0]);
@@ -221,7 +221,7 @@ public partial class GamePlayManager : MonoBehaviour
 					}
 					break;
 				// 男生語音２
-				case 3:
+				case 4:
 					if(currentTableHands.x == 1 && currentTableHands.y == 13 && currentTableHands.z == 4){
 						player_AudioPlayer.PlayOneShot(man_2[0]);
 					}else if(currentTableHands.x == 1 && currentTableHands.y != 13){
@@ -455,7 +455,7 @@ public partial class GamePlayManager : MonoBehaviour
 			while(playerTableTransforms.childCount > 4){
 				foreach(Transform childTransform in playerTableTransforms){
 					// 如果是牌，執行 return pool
-					if(childTransform.name != "Effects" && childTransform.name != "Pass" && childTransform.name != "YouWin" && childTransform.name != "Clear" && childTransform.gameObject.activeSelf){
+					if(childTransform.name != "Effects" && childTransform.name != "Pass" && childTransform.name != "YouWin" && childTransform.name != "Clear"){
 						// Each card is reparented to the spawner before Despawn, which lowers
 						// childCount. The while loop repeats until only the four fixed children
 						// remain.
@@ -507,20 +507,19 @@ public partial class GamePlayManager : MonoBehaviour
 			
 			// 清空 該層的牌
 			foreach(Transform childTransform in parentTransform){
-				if(parentTransform != playerTableTransforms){
-					// Inactive children are never despawned, so a card left inactive keeps
-					// childCount above targetIndex.
-					if(childTransform.name != "Effects" && childTransform.name != "Pass" && childTransform.name != "Clear" && childTransform.gameObject.activeSelf){
+				if(parentTransform != playerTableTransforms && parentTransform != dragonCards_Transform){
+					// Every card leaves, active or not, so childCount drops to targetIndex.
+					if(childTransform.name != "Effects" && childTransform.name != "Pass" && childTransform.name != "Clear"){
 						childTransform.parent = spawnerTransform;
 						PoolManager.Pools["CardSpawner"].Despawn(childTransform);
 					}
 				}else if(parentTransform == dragonCards_Transform){
-					if(childTransform.name != "YouWin" && childTransform.gameObject.activeSelf){
+					if(childTransform.name != "YouWin"){
 						childTransform.parent = spawnerTransform;
 						PoolManager.Pools["CardSpawner"].Despawn(childTransform);
 					}
 				}else{
-					if(childTransform.name != "Effects" && childTransform.name != "Pass" && childTransform.name != "YouWin" && childTransform.name != "Clear" && childTransform.gameObject.activeSelf){
+					if(childTransform.name != "Effects" && childTransform.name != "Pass" && childTransform.name != "YouWin" && childTransform.name != "Clear"){
 						childTransform.parent = spawnerTransform;
 						PoolManager.Pools["CardSpawner"].Despawn(childTransform);
 					}

@@ -139,7 +139,7 @@ public partial class GamePlayManager : MonoBehaviour
             sim_Cpu_4_Multiplier = new LoserMultiplier(0, 0, 0, 0, 0);
 
             // 패자들의 정보를 집계해야함
-            switch (tempOrder)
+            switch (order)
             {
                 case HandOrder.West:
                     {

@@ -261,12 +261,12 @@ public partial class GamePlayManager
 
 						shouldPlayAnimation = false;
 
-					} else if (shouldPlayAnimation && tempTouchSelection != null && firstRayInfo.transform != null) {
+					} else if (shouldPlayAnimation && tempTouchSelection != null) {
 						switch (tempTouchSelection.name) {
 						case "btn_Quick":
 							break;
 						case "btn_Setting":
-							firstRayInfo.transform.GetComponent<tk2dSprite> ().SetSprite ("btn_setting");
+							tempTouchSelection.GetComponent<tk2dSprite> ().SetSprite ("btn_setting");
 							break;
 						case "btn_Reset":
 							// The restore happens only if the button still shows its press sprite.
@@ -489,12 +489,11 @@ public partial class GamePlayManager
 										case 2:
 											player_AudioPlayer.PlayOneShot (woman_2 [Random.Range (7, 9)]);
 											break;
-										case 4:
+										case 3:
 											player_AudioPlayer.PlayOneShot (man_1 [Random.Range (9, 11)]);
 											break;
-										// Case 3 maps to man_2 and case 4 to man_1. The case order
-										// does not follow the clip arrays.
-										case 3:
+										// Case 3 maps to man_1 and case 4 to man_2, as in the profile.
+										case 4:
 											player_AudioPlayer.PlayOneShot (man_2 [7]);
 											break;
 										}
@@ -1202,10 +1201,10 @@ public partial class GamePlayManager
 											case 2:
 												player_AudioPlayer.PlayOneShot (woman_2 [Random.Range (7, 9)]);
 												break;
-											case 4:
+											case 3:
 												player_AudioPlayer.PlayOneShot (man_1 [Random.Range (9, 11)]);
 												break;
-											case 3:
+											case 4:
 												player_AudioPlayer.PlayOneShot (man_2 [7]);
 												break;
 											}
@@ -1239,10 +1238,10 @@ public partial class GamePlayManager
 									case 2:
 										player_AudioPlayer.PlayOneShot (woman_2 [Random.Range (7, 9)]);
 										break;
-									case 4:
+									case 3:
 										player_AudioPlayer.PlayOneShot (man_1 [Random.Range (9, 11)]);
 										break;
-									case 3:
+									case 4:
 										player_AudioPlayer.PlayOneShot (man_2 [7]);
 										break;
 									}

@@ -146,10 +146,10 @@ public partial class GamePlayManager : MonoBehaviour {
 									case 2:
 										player_AudioPlayer.PlayOneShot (woman_2 [UnityEngine.Random.Range(7,9)]);
 										break;
-									case 3:
+									case 4:
 										player_AudioPlayer.PlayOneShot (man_2 [7]);
 										break;
-									case 4:
+									case 3:
 										player_AudioPlayer.PlayOneShot (man_1 [UnityEngine.Random.Range(9,11)]);
 										break;
 								}
@@ -550,10 +550,10 @@ public partial class GamePlayManager : MonoBehaviour {
 											case 2:
 												player_AudioPlayer.PlayOneShot (woman_2 [UnityEngine.Random.Range(7,9)]);
 												break;
-											case 3:
+											case 4:
 												player_AudioPlayer.PlayOneShot (man_2 [7]);
 												break;
-											case 4:
+											case 3:
 												player_AudioPlayer.PlayOneShot (man_1 [UnityEngine.Random.Range(9,11)]);
 												break;
 										}
@@ -1135,10 +1135,10 @@ public partial class GamePlayManager : MonoBehaviour {
 										case 2:
 											player_AudioPlayer.PlayOneShot (woman_2 [UnityEngine.Random.Range(7,9)]);
 											break;
-										case 3:
+										case 4:
 											player_AudioPlayer.PlayOneShot (man_2 [7]);
 											break;
-										case 4:
+										case 3:
 											player_AudioPlayer.PlayOneShot (man_1 [UnityEngine.Random.Range(9,11)]);
 											break;
 										}

@@ -21,12 +21,12 @@ public partial class GamePlayManager : MonoBehaviour
         } else
         if (www.isDone)
         {
+            // www.texture makes a new texture on every read, so it is read once.
+            Texture2D selfTexture = www.texture;
             // The download is used only when neither side is 8 pixels; otherwise the default
             // texture is used.
-            if (www.texture.width != 8 && www.texture.height != 8)
+            if (selfTexture.width != 8 && selfTexture.height != 8)
             {
-                Texture2D selfTexture = www.texture;
-
                 // Resized in place to 129x129, so at 100 pixels per unit every picture spans 1.29
                 // world units.
                 TextureScale.Bilinear(selfTexture, 129, 129);

@@ -50,13 +50,10 @@ public partial class GamePlayManager : MonoBehaviour
 				{
 					if(child.name != "Effects" && child.name != "Pass" && child.name != "Clear")
 					{
-						if(child.gameObject.activeSelf)
-						{
-							// The card is reparented before despawning so it leaves this table and
-							// childCount actually drops.
-							child.parent = spawnerTransform;
-							PoolManager.Pools["CardSpawner"].Despawn(child);
-						}
+						// The card is reparented before despawning so it leaves this table and
+						// childCount actually drops.
+						child.parent = spawnerTransform;
+						PoolManager.Pools["CardSpawner"].Despawn(child);
 					}
 					else
 					{
@@ -70,11 +67,8 @@ public partial class GamePlayManager : MonoBehaviour
 				{
 					if(child.name != "Effects" && child.name != "Pass" && child.name != "Clear")
 					{
-						if(child.gameObject.activeSelf)
-						{
-							child.parent = spawnerTransform;
-							PoolManager.Pools["CardSpawner"].Despawn(child);
-						}
+						child.parent = spawnerTransform;
+						PoolManager.Pools["CardSpawner"].Despawn(child);
 					}
 					else
 					{
@@ -88,11 +82,8 @@ public partial class GamePlayManager : MonoBehaviour
 				{
 					if(child.name != "Effects" && child.name != "Pass" && child.name != "Clear")
 					{
-						if(child.gameObject.activeSelf)
-						{
-							child.parent = spawnerTransform;
-							PoolManager.Pools["CardSpawner"].Despawn(child);
-						}
+						child.parent = spawnerTransform;
+						PoolManager.Pools["CardSpawner"].Despawn(child);
 					}
 					else
 					{
@@ -106,11 +97,8 @@ public partial class GamePlayManager : MonoBehaviour
 				{
 					if(child.name != "Effects" && child.name != "Pass" && child.name != "YouWin" && child.name != "Clear")
 					{
-						if(child.gameObject.activeSelf)
-						{
-							child.parent = spawnerTransform;
-							PoolManager.Pools["CardSpawner"].Despawn(child);
-						}
+						child.parent = spawnerTransform;
+						PoolManager.Pools["CardSpawner"].Despawn(child);
 					}
 					else
 					{
@@ -124,11 +112,8 @@ public partial class GamePlayManager : MonoBehaviour
 				{
 					if(child.name != "YouWin")
 					{
-						if(child.gameObject.activeSelf)
-						{
-							child.parent = spawnerTransform;
-							PoolManager.Pools["CardSpawner"].Despawn(child);
-						}
+						child.parent = spawnerTransform;
+						PoolManager.Pools["CardSpawner"].Despawn(child);
 					}
 					else
 					{

@@ -28,7 +28,7 @@ public partial class GamePlayManager : MonoBehaviour {
 			int ownCardsDrawCount = 0;
 
 			//increase randomization here
-			drawSeed = (int)System.DateTime.Now.Ticks;
+			drawSeed = (int)System.DateTime.Now.Ticks + tryTime;
 			Random.seed = drawSeed;
 
 			//deal again, reinitialize monitored deal
@@ -464,10 +464,10 @@ public partial class GamePlayManager : MonoBehaviour {
 				case 2:
 					player_AudioPlayer.PlayOneShot(woman_2[9]);
 					break;
-				case 4:
+				case 3:
 					player_AudioPlayer.PlayOneShot(man_1[13]);
 					break;
-				case 3:
+				case 4:
 					player_AudioPlayer.PlayOneShot(man_2[8]);
 					break;
 				}
@@ -483,12 +483,10 @@ public partial class GamePlayManager : MonoBehaviour {
 				while(cpu_1_TableTransform.childCount > 3){
 					foreach(Transform child in cpu_1_TableTransform){
 						if(child.name != "Effects" && child.name != "Pass" && child.name != "Clear"){
-							if(child.gameObject.activeSelf == true){
-								// The card leaves the table before Despawn, so the pool takes back
-								// a card not under the table.
-								child.parent = spawnerTransform;
-								PoolManager.Pools["CardSpawner"].Despawn(child);
-							}
+							// The card leaves the table before Despawn, so the pool takes back
+							// a card not under the table.
+							child.parent = spawnerTransform;
+							PoolManager.Pools["CardSpawner"].Despawn(child);
 						}else{
 							child.gameObject.SetActive(false);
 						}
@@ -500,10 +498,8 @@ public partial class GamePlayManager : MonoBehaviour {
 					ChangeLayer(cpu_2_TableTransform, 0);
 					foreach(Transform child in cpu_2_TableTransform){
 						if(child.name != "Effects" && child.name != "Pass" && child.name != "Clear"){
-							if(child.gameObject.activeSelf == true){
-								child.parent = spawnerTransform;
-								PoolManager.Pools["CardSpawner"].Despawn(child);
-							}
+							child.parent = spawnerTransform;
+							PoolManager.Pools["CardSpawner"].Despawn(child);
 						}else{
 							child.gameObject.SetActive(false);
 						}
@@ -514,10 +510,8 @@ public partial class GamePlayManager : MonoBehaviour {
 				while(cpu_3_TableTransform.childCount > 3){
 					foreach(Transform child in cpu_3_TableTransform){
 						if(child.name != "Effects" && child.name != "Pass" && child.name != "Clear"){
-							if(child.gameObject.activeSelf == true){
-								child.parent = spawnerTransform;
-								PoolManager.Pools["CardSpawner"].Despawn(child);
-							}
+							child.parent = spawnerTransform;
+							PoolManager.Pools["CardSpawner"].Despawn(child);
 						}else{
 							child.gameObject.SetActive(false);
 						}
@@ -530,10 +524,8 @@ public partial class GamePlayManager : MonoBehaviour {
 					ChangeLayer(playerTableTransforms, 0);
 					foreach (Transform child in playerTableTransforms) {
 						if (child.name != "Effects" && child.name != "Pass" && child.name != "YouWin" && child.name != "Clear") {
-							if(child.gameObject.activeSelf == true){
-								child.parent = spawnerTransform;
-								PoolManager.Pools["CardSpawner"].Despawn(child);
-							}
+							child.parent = spawnerTransform;
+							PoolManager.Pools["CardSpawner"].Despawn(child);
 						}else{
 							child.gameObject.SetActive(false);
 						}
@@ -545,10 +537,8 @@ public partial class GamePlayManager : MonoBehaviour {
 
 					foreach(Transform child in dragonCards_Transform){
 						if(child.name != "YouWin"){
-							if(child.gameObject.activeSelf == true){
-								child.parent = spawnerTransform;
-								PoolManager.Pools["CardSpawner"].Despawn(child);
-							}
+							child.parent = spawnerTransform;
+							PoolManager.Pools["CardSpawner"].Despawn(child);
 						}else{
 							child.gameObject.SetActive(false);
 						}
@@ -580,10 +570,8 @@ public partial class GamePlayManager : MonoBehaviour {
 		while(cpu_1_TableTransform.childCount > 3){
 			foreach(Transform child in cpu_1_TableTransform){
 				if(child.name != "Effects" && child.name != "Pass" && child.name != "Clear"){
-					if(child.gameObject.activeSelf == true){
-						child.parent = spawnerTransform;
-						PoolManager.Pools["CardSpawner"].Despawn(child);
-					}
+					child.parent = spawnerTransform;
+					PoolManager.Pools["CardSpawner"].Despawn(child);
 				}else{
 					child.gameObject.SetActive(false);
 				}
@@ -595,10 +583,8 @@ public partial class GamePlayManager : MonoBehaviour {
 			ChangeLayer(cpu_2_TableTransform, 0);
 			foreach(Transform child in cpu_2_TableTransform){
 				if(child.name != "Effects" && child.name != "Pass" && child.name != "Clear"){
-					if(child.gameObject.activeSelf == true){
-						child.parent = spawnerTransform;
-						PoolManager.Pools["CardSpawner"].Despawn(child);
-					}
+					child.parent = spawnerTransform;
+					PoolManager.Pools["CardSpawner"].Despawn(child);
 				}else{
 					child.gameObject.SetActive(false);
 				}
@@ -609,10 +595,8 @@ public partial class GamePlayManager : MonoBehaviour {
 		while(cpu_3_TableTransform.childCount > 3){
 			foreach(Transform child in cpu_3_TableTransform){
 				if(child.name != "Effects" && child.name != "Pass" && child.name != "Clear"){
-					if(child.gameObject.activeSelf == true){
-						child.parent = spawnerTransform;
-						PoolManager.Pools["CardSpawner"].Despawn(child);
-					}
+					child.parent = spawnerTransform;
+					PoolManager.Pools["CardSpawner"].Despawn(child);
 				}else{
 					child.gameObject.SetActive(false);
 				}
@@ -624,10 +608,8 @@ public partial class GamePlayManager : MonoBehaviour {
 			ChangeLayer(playerTableTransforms, 0);
 			foreach(Transform child in playerTableTransforms){
 				if(child.name != "Effects" && child.name != "Pass" && child.name != "YouWin" && child.name != "Clear"){
-					if(child.gameObject.activeSelf == true){
-						child.parent = spawnerTransform;
-						PoolManager.Pools["CardSpawner"].Despawn(child);
-					}
+					child.parent = spawnerTransform;
+					PoolManager.Pools["CardSpawner"].Despawn(child);
 				}else{
 					child.gameObject.SetActive(false);
 				}

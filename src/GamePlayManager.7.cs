@@ -127,10 +127,10 @@ public partial class GamePlayManager : MonoBehaviour
 						ownDeckList_New.RemoveAll (removingLists => removingLists.z == removeLists);
 					}
 
-					// indexValue and tempTransformValue come from the caller and are emptied here,
-					// so the caller sees them cleared after the call.
+					// indexValue comes from the caller and is emptied here, so the caller sees it
+					// cleared after the call.
 					indexValue.Clear ();
-					tempTransformValue.Clear ();
+					tempList_Temp.Clear ();
 					currentResult_Temp.Clear ();
 					// After the play is removed, the hand is sorted by x and each card's z is
 					// rewritten to the layout slot for its side. For example, on "Top" the third
@@ -266,17 +266,22 @@ public partial class GamePlayManager : MonoBehaviour
 						// forever; hitting the cap ends that rollout with no score change.
 						if (lastIndex >= 150) {
 							isLose = true;
-							// At the cap, an existing z is divided by the number of losses counted
-							// so far.
-							if (result [z].z > 0) {
+							// On the last rollout the cap turns an existing z into an average, as
+							// the other last-rollout branches do.
+							if (result [z].z > 0 && n >= simulationCounts - 1) {
 								result [z].z /= winCounts;
 							}
 							break;
 						}
 
 						// A rollout ends as soon as any seat has emptied its hand, so only the
-						// first seat to go out is scored.
+						// first seat to go out is scored. A play that empties this seat's hand
+						// wins the rollout at once, worth the cards the other seats hold.
 						if (sim_Cpu_1_Deck_List.Count <= 0 || sim_Cpu_2_Deck_List.Count <= 0 || sim_Cpu_3_Deck_List.Count <= 0 || sim_Cpu_4_Deck_List.Count <= 0) {
+							if (z < resultCounts && ownDeckList_New.Count <= 0) {
+								result [z].y += 1;
+								result [z].w += sim_Cpu_1_Deck_List.Count + sim_Cpu_2_Deck_List.Count + sim_Cpu_3_Deck_List.Count + sim_Cpu_4_Deck_List.Count;
+							}
 							isLose = true;
 							break;
 						}

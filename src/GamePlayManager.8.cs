@@ -440,8 +440,8 @@ public partial class GamePlayManager : MonoBehaviour
                                                                                     if (tempList[i].y == tempList[m].y) {
                                                                                         if (currentTableHands.x == 7 || currentTableHands.x == 0 || currentTableHands.x == 100) {
                                                                                             if (currentTableHands.x == 0) {
-                                                                                                currentStraightFlushCounts++;
                                                                                                 if (tempList[j].x == 1 && tempList[j].y == 1) {
+                                                                                                    currentStraightFlushCounts++;
                                                                                                     List<Transform> tempTFList1 = new List<Transform> ();
                                                                                                     tempTFList1.Add (own_DeckTransform_List[i]);
                                                                                                     tempTFList1.Add (own_DeckTransform_List[j]);
@@ -452,7 +452,7 @@ public partial class GamePlayManager : MonoBehaviour
                                                                                                     tempTFList1.Clear ();
                                                                                                 }
                                                                                             } else {
-                                                                                                if (tempList[m].x > currentTableHands.w) {
+                                                                                                if (tempList[i].x > currentTableHands.w) {
                                                                                                     currentStraightFlushCounts++;
                                                                                                     List<Transform> tempTFList1 = new List<Transform> ();
                                                                                                     tempTFList1.Add (own_DeckTransform_List[i]);
@@ -462,8 +462,8 @@ public partial class GamePlayManager : MonoBehaviour
                                                                                                     tempTFList1.Add (own_DeckTransform_List[m]);
                                                                                                     smartTransform_List.Add (new List<Transform> (tempTFList1));
                                                                                                     tempTFList1.Clear ();
-                                                                                                } else if (tempList[m].x == currentTableHands.w) {
-                                                                                                    if (tempList[m].y > currentTableHands.z) {
+                                                                                                } else if (tempList[i].x == currentTableHands.w) {
+                                                                                                    if (tempList[i].y > currentTableHands.z) {
                                                                                                         currentStraightFlushCounts++;
                                                                                                         List<Transform> tempTFList1 = new List<Transform> ();
                                                                                                         tempTFList1.Add (own_DeckTransform_List[i]);
@@ -956,10 +956,13 @@ public partial class GamePlayManager : MonoBehaviour
         // All index reads below assume the selection holds at least as many cards as the case
         // number. An empty selection clears both fields.
         if (tempSelections.Count > 0) {
-            // The table kind is matched as text, so only whole values 0 to 7 and 100 are handled.
-            // Any other kind leaves currentHands and canPlayHands as they were. The counts checked
-            // here were built from tempList, so they describe the selection only when tempList
-            // holds the selected cards.
+            // Both fields start cleared, so a selection that no branch accepts is refused.
+            currentHands = Vector4.zero;
+            canPlayHands = false;
+            // The table kind is matched as text, so only whole values 0 to 7 and 100 are handled,
+            // and any other kind leaves the selection refused. The counts checked here were built
+            // from tempList, so they describe the selection only when tempList holds the selected
+            // cards.
             switch (currentTableHands.x.ToString ()) {
                 case "0":
                     switch (tempSelections.Count) {

@@ -65,6 +65,8 @@ public partial class GamePlayManager : MonoBehaviour
 
         if (tempSelections.Count > 0)
         {
+            // currentHands starts cleared, so a selection that no branch accepts may not be played.
+            currentHands = Vector4.zero;
             // The switch keys on the type of the hand already on the table, as a string. Type "0"
             // means the table is empty. Type "100" allows singles, pairs, triples, five-card hands
             // and dragons.

@@ -80,11 +80,13 @@ public class JalreToInit : MonoBehaviour {
 		{
 			SystemLanguage systemLanguage = Application.systemLanguage;
 
-			// Only SystemLanguage.Chinese maps to ZH_TW; ChineseSimplified, ChineseTraditional and
-			// every other language fall to EN_US.
+			// Chinese, ChineseSimplified and ChineseTraditional map to ZH_TW; every other language
+			// falls to EN_US.
 			switch (systemLanguage)
 			{
 			case SystemLanguage.Chinese:
+			case SystemLanguage.ChineseSimplified:
+			case SystemLanguage.ChineseTraditional:
 				GameManager.language_Type = "ZH_TW";
 				JalreTo.LanguageSetting = JalreTo.Language.ZH_TW;
 				break;

@@ -45,19 +45,19 @@ public class Loading : MonoBehaviour
         else
         if (tempTransform.position.x != 0 && tempTransform.position.y != 0)
 		{
-            // Screen position is divided by a 1136x640 reference to get a viewport fraction, so
-            // the same fraction applies on any resolution.
-            mainCameraChangeSize = new Vector3((float)mainCameraChangeSize.x / 1136, (float)mainCameraChangeSize.y / 640, 0);
+            // Screen position is divided by the screen size to get a viewport fraction, so the
+            // same fraction applies on any resolution.
+            mainCameraChangeSize = new Vector3((float)mainCameraChangeSize.x / Screen.width, (float)mainCameraChangeSize.y / Screen.height, 0);
         }
         else
         if (tempTransform.position.x == 0 && tempTransform.position.y != 0)
         {
-            mainCameraChangeSize = new Vector3(0.5f, (float)mainCameraChangeSize.y / 640, 0);
+            mainCameraChangeSize = new Vector3(0.5f, (float)mainCameraChangeSize.y / Screen.height, 0);
         }
         else
         if (tempTransform.position.x != 0 && tempTransform.position.y == 0)
         {
-			mainCameraChangeSize = new Vector3((float)mainCameraChangeSize.x / 1136, 0.5f, 0);
+			mainCameraChangeSize = new Vector3((float)mainCameraChangeSize.x / Screen.width, 0.5f, 0);
         }
 
         mainCameraChangeSize = Camera.main.ViewportToWorldPoint(mainCameraChangeSize);

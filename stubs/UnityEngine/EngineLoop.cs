@@ -15,7 +15,7 @@ namespace UnityEngine
 	}
 
 	public enum LogType { Error, Assert, Warning, Log, Exception }
-	public enum SystemLanguage { Chinese, English, Unknown }
+	public enum SystemLanguage { Chinese, ChineseSimplified, ChineseTraditional, English, Unknown }
 
 	public static class Application
 	{
@@ -37,12 +37,14 @@ namespace UnityEngine
 			set { dataPath = value; }
 		}
 
-		/// <summary>From the LANG environment variable: zh… is Chinese.</summary>
+		/// <summary>From the LANG environment variable: zh_TW and zh_HK are Traditional, zh_CN and zh_SG Simplified, other zh… Chinese.</summary>
 		public static SystemLanguage systemLanguage
 		{
 			get
 			{
 				string lang = Environment.GetEnvironmentVariable("LANG") ?? "";
+				if (lang.StartsWith("zh_TW") || lang.StartsWith("zh_HK")) return SystemLanguage.ChineseTraditional;
+				if (lang.StartsWith("zh_CN") || lang.StartsWith("zh_SG")) return SystemLanguage.ChineseSimplified;
 				if (lang.StartsWith("zh")) return SystemLanguage.Chinese;
 				return lang.StartsWith("en") ? SystemLanguage.English : SystemLanguage.Unknown;
 			}
