@@ -276,11 +276,18 @@ public partial class GamePlayManager : MonoBehaviour
 
 						// A rollout ends as soon as any seat has emptied its hand, so only the
 						// first seat to go out is scored. A play that empties this seat's hand
-						// wins the rollout at once, worth the cards the other seats hold.
+						// wins the rollout at once, scored like any other win by the cards the
+						// other seats hold (this seat's empty hand adds 0).
 						if (sim_Cpu_1_Deck_List.Count <= 0 || sim_Cpu_2_Deck_List.Count <= 0 || sim_Cpu_3_Deck_List.Count <= 0 || sim_Cpu_4_Deck_List.Count <= 0) {
 							if (z < resultCounts && ownDeckList_New.Count <= 0) {
+								// The play is this seat's whole live hand.
+								List<Vector3> allIn = ownOrder == "CPU_1" ? cpu_1_Deck_List : ownOrder == "CPU_2" ? cpu_2_Deck_List : ownOrder == "CPU_3" ? cpu_3_Deck_List : own_Deck_List;
+								SimResultCheck (allIn, allIn, tempCurrentOrder, hands_Temp);
 								result [z].y += 1;
-								result [z].w += sim_Cpu_1_Deck_List.Count + sim_Cpu_2_Deck_List.Count + sim_Cpu_3_Deck_List.Count + sim_Cpu_4_Deck_List.Count;
+								result [z].w += (float)(GameManager.gameOver_Manager.GameOverCalculation (sim_Cpu_1_Deck_List.Count, sim_Cpu_1_Multiplier, sim_Winner_Multiplier)
+									+ GameManager.gameOver_Manager.GameOverCalculation (sim_Cpu_2_Deck_List.Count, sim_Cpu_2_Multiplier, sim_Winner_Multiplier)
+									+ GameManager.gameOver_Manager.GameOverCalculation (sim_Cpu_3_Deck_List.Count, sim_Cpu_3_Multiplier, sim_Winner_Multiplier)
+									+ GameManager.gameOver_Manager.GameOverCalculation (sim_Cpu_4_Deck_List.Count, sim_Cpu_4_Multiplier, sim_Winner_Multiplier));
 							}
 							isLose = true;
 							break;

@@ -132,4 +132,68 @@ public class CpuTurnTests
 			if (opening) Assert.Contains(played, c => c.x == 1 && c.y == 1);
 		}
 	}
+
+	[Fact]
+	public void TheSimulationPlaysOutTheLastCardAndWeighsEveryCandidateWithItsCardsGone()
+	{
+		GamePlayManager table = StartLevel(out Player player);
+		// West keeps only its highest card; a lower single is on the table.
+		List<Vector3> west = Priv.Get<List<Vector3>>(table, "cpu_1_Deck_List");
+		List<Transform> westCards = Priv.Get<List<Transform>>(table, "cpu_1_DeckTransform_List");
+		int top = 0;
+		for (int i = 1; i < west.Count; i++) if (west[i].x > west[top].x || (west[i].x == west[top].x && west[i].y > west[top].y)) top = i;
+		Vector3 last = west[top];
+		Transform lastCard = westCards[top];
+		west.Clear(); west.Add(last);
+		westCards.Clear(); westCards.Add(lastCard);
+		table.dumbCPU_Chance = 0;
+		RoundTests.Arrange(table, HandOrder.North, HandOrder.West, new Vector4(1, 1, 1, 0));
+		Priv.Call(table, "CPUTurn");
+		Assert.Empty(west);
+		Assert.Equal("CPU_1", table.currentWinner);
+
+		// North holds a pair on a free lead: the pair, offered second after one of its cards, empties the hand.
+		List<Vector3> north = Priv.Get<List<Vector3>>(table, "cpu_2_Deck_List");
+		List<Transform> northCards = Priv.Get<List<Transform>>(table, "cpu_2_DeckTransform_List");
+		int first = north.FindIndex(card => north.Exists(other => other.x == card.x && other.y != card.y));
+		int second = north.FindIndex(card => card.x == north[first].x && card.y != north[first].y);
+		Vector3[] pair = { north[first], north[second] };
+		Transform[] pairCards = { northCards[first], northCards[second] };
+		north.Clear(); north.AddRange(pair);
+		northCards.Clear(); northCards.AddRange(pairCards);
+		RoundTests.Arrange(table, HandOrder.North, HandOrder.North, new Vector4(100, 0, 0, 0));
+		List<Transform> handCards = new List<Transform>(pairCards);
+		var candidates = new List<List<Transform>> { new List<Transform> { pairCards[0] }, new List<Transform>(pairCards) };
+		Priv.Call(table, "MonteCarloMethod", candidates, handCards, "Top", 0, new List<float>());
+		Assert.Equal(1, Priv.Get<int>(table, "randomHands"));
+	}
+
+	[Fact]
+	public void ASimulatedPassAfterEastPlayedFreesTheTableForEast()
+	{
+		EngineLoop.Clear();
+		GamePlayManager table = new GameObject("Table").AddComponent<GamePlayManager>();
+		Priv.Set(table, "tempCurrentTableHands", new Vector4(1, 9, 2, 0));
+		Priv.Set(table, "tempCurrentOrder", HandOrder.East);
+		Priv.Set(table, "tempOrder", HandOrder.South);
+		Priv.Call(table, "AISimulation", new List<Vector3> { new Vector3(2, 1, 0), new Vector3(5, 3, 1) }, "Bottom");
+		Assert.Equal(new Vector4(100, 0, 0, 0), Priv.Get<Vector4>(table, "tempCurrentTableHands"));
+		Assert.Equal(HandOrder.East, Priv.Get<HandOrder>(table, "tempOrder"));
+	}
+
+	[Fact]
+	public void TableSweepsTakeEveryCardAndKeepTheDragonBanner()
+	{
+		GamePlayManager table = StartLevel(out Player player);
+		Transform stray = PathologicalGames.PoolManager.Pools["CardSpawner"].Spawn("Card", table.cpu_1_TableTransform);
+		stray.gameObject.SetActive(false);
+		var sweep = System.Threading.Tasks.Task.Run(() => Priv.Call(table, "Reset", table.cpu_1_TableTransform));
+		Assert.True(sweep.Wait(5000), "the sweep never ends");
+		Assert.Equal(3, table.cpu_1_TableTransform.childCount);
+
+		PathologicalGames.PoolManager.Pools["CardSpawner"].Spawn("Card", table.dragonCards_Transform);
+		Priv.Call(table, "Reset", table.dragonCards_Transform);
+		Assert.Equal(1, table.dragonCards_Transform.childCount);
+		Assert.NotNull(table.dragonCards_Transform.FindChild("YouWin"));
+	}
 }

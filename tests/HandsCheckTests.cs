@@ -77,4 +77,14 @@ public class HandsCheckTests
 		Assert.False(Check(fullHouse, (1, 2), (1, 3), (1, 4), (9, 2), (9, 3)));
 		Assert.False(Check(fullHouse, (2, 1), (2, 2), (3, 3), (9, 1), (10, 4)));
 	}
+
+	[Fact]
+	public void TheSimulationsCheckRefusesASelectionNoRuleAcceptsWhateverItJudgedBefore()
+	{
+		Priv.Set(table, "currentHands", new Vector4(1, 13, 4, 0));
+		Priv.Set(table, "tempCurrentTableHands", Vector4.zero);
+		List<Vector3> quadWithoutThreeOfClubs = new List<Vector3> { new Vector3(5, 1, 0), new Vector3(5, 2, 1), new Vector3(5, 3, 2), new Vector3(5, 4, 3), new Vector3(7, 1, 4) };
+		Priv.Call(table, "SimHandsCheck", quadWithoutThreeOfClubs, quadWithoutThreeOfClubs);
+		Assert.Equal(Vector4.zero, Hand);
+	}
 }

@@ -126,20 +126,28 @@ public class RoundEndTests
 	public void AWinningPlayerPaysTenPercentCommissionUnlessCommissionFreeIsOwnedAndUnexpired()
 	{
 		GamePlayManager table = Level(out Player player);
-		foreach (bool free in new[] { true, false })
+		// The title's 5 % bonus is read the same under a culture that writes decimals with a comma.
+		GameManager.gameSave.CurrentTitle = 2;
+		System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+		try
 		{
-			GameManager.gameSave.removeCommision = DateTimeOffset.UtcNow.AddDays(free ? 1 : -1).ToUnixTimeSeconds();
-			if (!free) Press(player, "btn_pop_No");
-			double coins = GameManager.gameSave.Currency, opponents = Opponents(table);
-			WinWithOneCard(player, table);
-			double paid = opponents - Opponents(table);
-			Assert.True(paid > 0);
-			double gain = free ? paid : paid - Math.Round(paid * 0.1);
-			Assert.Equal(coins + gain, GameManager.gameSave.Currency);
-			string screen = Play.Screen(player, "GameOver/Screen");
-			Assert.Contains("Player  \"+" + GameManager.CurrencyType(gain) + "\"", screen);
-			Assert.Contains(free ? "\"-0%\"" : "\"-10%\"", screen);
+			foreach (bool free in new[] { true, false })
+			{
+				GameManager.gameSave.removeCommision = DateTimeOffset.UtcNow.AddDays(free ? 1 : -1).ToUnixTimeSeconds();
+				if (!free) Press(player, "btn_pop_No");
+				double coins = GameManager.gameSave.Currency, opponents = Opponents(table);
+				WinWithOneCard(player, table);
+				double paid = opponents - Opponents(table);
+				Assert.True(paid > 0);
+				double gain = paid + Math.Round(paid * 0.05f) - (free ? 0 : Math.Round(paid * 0.1f));
+				Assert.Equal(coins + gain, GameManager.gameSave.Currency);
+				string screen = Play.Screen(player, "GameOver/Screen");
+				Assert.Contains("Player  \"+" + GameManager.CurrencyType(gain) + "\"", screen);
+				Assert.Contains(free ? "\"-0%\"" : "\"-10%\"", screen);
+			}
 		}
+		finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
 		Assert.Equal(0, GameManager.gameSave.removeCommision);
 		Assert.Contains("\"removeCommision\":0,", ObscuredPrefs.GetString("GameSave", ""));
 		Press(player, "btn_pop_Leave");
