@@ -188,7 +188,7 @@ public class CpuTurnTests
 		Transform stray = PathologicalGames.PoolManager.Pools["CardSpawner"].Spawn("Card", table.cpu_1_TableTransform);
 		stray.gameObject.SetActive(false);
 		var sweep = System.Threading.Tasks.Task.Run(() => Priv.Call(table, "Reset", table.cpu_1_TableTransform));
-		Assert.True(sweep.Wait(5000), "the sweep never ends");
+		Assert.True(System.Threading.SpinWait.SpinUntil(() => sweep.IsCompleted, 5000), "the sweep never ends");
 		Assert.Equal(3, table.cpu_1_TableTransform.childCount);
 
 		PathologicalGames.PoolManager.Pools["CardSpawner"].Spawn("Card", table.dragonCards_Transform);
