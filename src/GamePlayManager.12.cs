@@ -32,22 +32,28 @@ public partial class GamePlayManager : MonoBehaviour
 		while (parent.childCount > transformIndex) {
 			foreach (Transform child in parent) {
 				// Which names are spared depends on the table, and matches the counts set in
-				// transformIndex above. Every other child, active or not, goes back to the
-				// CardSpawner pool.
+				// transformIndex above. Every other child leaves the table, and the active ones go
+				// back to the CardSpawner pool.
 				if (parent != playerTableTransforms && parent != dragonCards_Transform) {
 					if (child.name != "Effects" && child.name != "Pass" && child.name != "Clear") {
 						child.parent = spawnerTransform;
-						PathologicalGames.PoolManager.Pools ["CardSpawner"].Despawn (child);
+						if (child.gameObject.activeSelf) {
+							PathologicalGames.PoolManager.Pools ["CardSpawner"].Despawn (child);
+						}
 					}
 				} else if (parent == dragonCards_Transform) {
 					if (child.name != "YouWin") {
 						child.parent = spawnerTransform;
-						PathologicalGames.PoolManager.Pools ["CardSpawner"].Despawn (child);
+						if (child.gameObject.activeSelf) {
+							PathologicalGames.PoolManager.Pools ["CardSpawner"].Despawn (child);
+						}
 					}
 				} else {
 					if (child.name != "Effects" && child.name != "Pass" && child.name != "YouWin" && child.name != "Clear") {
 						child.parent = spawnerTransform;
-						PathologicalGames.PoolManager.Pools ["CardSpawner"].Despawn (child);
+						if (child.gameObject.activeSelf) {
+							PathologicalGames.PoolManager.Pools ["CardSpawner"].Despawn (child);
+						}
 					}
 				}
 			}

@@ -460,7 +460,9 @@ public partial class GamePlayManager : MonoBehaviour
 						// childCount. The while loop repeats until only the four fixed children
 						// remain.
 						childTransform.parent = spawnerTransform;
-						PoolManager.Pools["CardSpawner"].Despawn(childTransform);
+						if(childTransform.gameObject.activeSelf){
+							PoolManager.Pools["CardSpawner"].Despawn(childTransform);
+						}
 					}
 				}
 			}
@@ -508,20 +510,27 @@ public partial class GamePlayManager : MonoBehaviour
 			// 清空 該層的牌
 			foreach(Transform childTransform in parentTransform){
 				if(parentTransform != playerTableTransforms && parentTransform != dragonCards_Transform){
-					// Every card leaves, active or not, so childCount drops to targetIndex.
+					// Every card leaves the table, active or not, so childCount drops to
+					// targetIndex; the active ones go back to the pool.
 					if(childTransform.name != "Effects" && childTransform.name != "Pass" && childTransform.name != "Clear"){
 						childTransform.parent = spawnerTransform;
-						PoolManager.Pools["CardSpawner"].Despawn(childTransform);
+						if(childTransform.gameObject.activeSelf){
+							PoolManager.Pools["CardSpawner"].Despawn(childTransform);
+						}
 					}
 				}else if(parentTransform == dragonCards_Transform){
 					if(childTransform.name != "YouWin"){
 						childTransform.parent = spawnerTransform;
-						PoolManager.Pools["CardSpawner"].Despawn(childTransform);
+						if(childTransform.gameObject.activeSelf){
+							PoolManager.Pools["CardSpawner"].Despawn(childTransform);
+						}
 					}
 				}else{
 					if(childTransform.name != "Effects" && childTransform.name != "Pass" && childTransform.name != "YouWin" && childTransform.name != "Clear"){
 						childTransform.parent = spawnerTransform;
-						PoolManager.Pools["CardSpawner"].Despawn(childTransform);
+						if(childTransform.gameObject.activeSelf){
+							PoolManager.Pools["CardSpawner"].Despawn(childTransform);
+						}
 					}
 				}
 			}

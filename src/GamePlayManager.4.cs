@@ -53,7 +53,10 @@ public partial class GamePlayManager : MonoBehaviour
 						// The card is reparented before despawning so it leaves this table and
 						// childCount actually drops.
 						child.parent = spawnerTransform;
-						PoolManager.Pools["CardSpawner"].Despawn(child);
+						if(child.gameObject.activeSelf)
+						{
+							PoolManager.Pools["CardSpawner"].Despawn(child);
+						}
 					}
 					else
 					{
@@ -68,7 +71,10 @@ public partial class GamePlayManager : MonoBehaviour
 					if(child.name != "Effects" && child.name != "Pass" && child.name != "Clear")
 					{
 						child.parent = spawnerTransform;
-						PoolManager.Pools["CardSpawner"].Despawn(child);
+						if(child.gameObject.activeSelf)
+						{
+							PoolManager.Pools["CardSpawner"].Despawn(child);
+						}
 					}
 					else
 					{
@@ -83,7 +89,10 @@ public partial class GamePlayManager : MonoBehaviour
 					if(child.name != "Effects" && child.name != "Pass" && child.name != "Clear")
 					{
 						child.parent = spawnerTransform;
-						PoolManager.Pools["CardSpawner"].Despawn(child);
+						if(child.gameObject.activeSelf)
+						{
+							PoolManager.Pools["CardSpawner"].Despawn(child);
+						}
 					}
 					else
 					{
@@ -98,7 +107,10 @@ public partial class GamePlayManager : MonoBehaviour
 					if(child.name != "Effects" && child.name != "Pass" && child.name != "YouWin" && child.name != "Clear")
 					{
 						child.parent = spawnerTransform;
-						PoolManager.Pools["CardSpawner"].Despawn(child);
+						if(child.gameObject.activeSelf)
+						{
+							PoolManager.Pools["CardSpawner"].Despawn(child);
+						}
 					}
 					else
 					{
@@ -113,7 +125,10 @@ public partial class GamePlayManager : MonoBehaviour
 					if(child.name != "YouWin")
 					{
 						child.parent = spawnerTransform;
-						PoolManager.Pools["CardSpawner"].Despawn(child);
+						if(child.gameObject.activeSelf)
+						{
+							PoolManager.Pools["CardSpawner"].Despawn(child);
+						}
 					}
 					else
 					{

@@ -486,7 +486,9 @@ public partial class GamePlayManager : MonoBehaviour {
 							// The card leaves the table before Despawn, so the pool takes back
 							// a card not under the table.
 							child.parent = spawnerTransform;
-							PoolManager.Pools["CardSpawner"].Despawn(child);
+							if(child.gameObject.activeSelf == true){
+								PoolManager.Pools["CardSpawner"].Despawn(child);
+							}
 						}else{
 							child.gameObject.SetActive(false);
 						}
@@ -499,7 +501,9 @@ public partial class GamePlayManager : MonoBehaviour {
 					foreach(Transform child in cpu_2_TableTransform){
 						if(child.name != "Effects" && child.name != "Pass" && child.name != "Clear"){
 							child.parent = spawnerTransform;
-							PoolManager.Pools["CardSpawner"].Despawn(child);
+							if(child.gameObject.activeSelf == true){
+								PoolManager.Pools["CardSpawner"].Despawn(child);
+							}
 						}else{
 							child.gameObject.SetActive(false);
 						}
@@ -511,7 +515,9 @@ public partial class GamePlayManager : MonoBehaviour {
 					foreach(Transform child in cpu_3_TableTransform){
 						if(child.name != "Effects" && child.name != "Pass" && child.name != "Clear"){
 							child.parent = spawnerTransform;
-							PoolManager.Pools["CardSpawner"].Despawn(child);
+							if(child.gameObject.activeSelf == true){
+								PoolManager.Pools["CardSpawner"].Despawn(child);
+							}
 						}else{
 							child.gameObject.SetActive(false);
 						}
@@ -525,7 +531,9 @@ public partial class GamePlayManager : MonoBehaviour {
 					foreach (Transform child in playerTableTransforms) {
 						if (child.name != "Effects" && child.name != "Pass" && child.name != "YouWin" && child.name != "Clear") {
 							child.parent = spawnerTransform;
-							PoolManager.Pools["CardSpawner"].Despawn(child);
+							if(child.gameObject.activeSelf == true){
+								PoolManager.Pools["CardSpawner"].Despawn(child);
+							}
 						}else{
 							child.gameObject.SetActive(false);
 						}
@@ -538,7 +546,9 @@ public partial class GamePlayManager : MonoBehaviour {
 					foreach(Transform child in dragonCards_Transform){
 						if(child.name != "YouWin"){
 							child.parent = spawnerTransform;
-							PoolManager.Pools["CardSpawner"].Despawn(child);
+							if(child.gameObject.activeSelf == true){
+								PoolManager.Pools["CardSpawner"].Despawn(child);
+							}
 						}else{
 							child.gameObject.SetActive(false);
 						}
@@ -571,7 +581,9 @@ public partial class GamePlayManager : MonoBehaviour {
 			foreach(Transform child in cpu_1_TableTransform){
 				if(child.name != "Effects" && child.name != "Pass" && child.name != "Clear"){
 					child.parent = spawnerTransform;
-					PoolManager.Pools["CardSpawner"].Despawn(child);
+					if(child.gameObject.activeSelf == true){
+						PoolManager.Pools["CardSpawner"].Despawn(child);
+					}
 				}else{
 					child.gameObject.SetActive(false);
 				}
@@ -584,7 +596,9 @@ public partial class GamePlayManager : MonoBehaviour {
 			foreach(Transform child in cpu_2_TableTransform){
 				if(child.name != "Effects" && child.name != "Pass" && child.name != "Clear"){
 					child.parent = spawnerTransform;
-					PoolManager.Pools["CardSpawner"].Despawn(child);
+					if(child.gameObject.activeSelf == true){
+						PoolManager.Pools["CardSpawner"].Despawn(child);
+					}
 				}else{
 					child.gameObject.SetActive(false);
 				}
@@ -596,7 +610,9 @@ public partial class GamePlayManager : MonoBehaviour {
 			foreach(Transform child in cpu_3_TableTransform){
 				if(child.name != "Effects" && child.name != "Pass" && child.name != "Clear"){
 					child.parent = spawnerTransform;
-					PoolManager.Pools["CardSpawner"].Despawn(child);
+					if(child.gameObject.activeSelf == true){
+						PoolManager.Pools["CardSpawner"].Despawn(child);
+					}
 				}else{
 					child.gameObject.SetActive(false);
 				}
@@ -609,7 +625,9 @@ public partial class GamePlayManager : MonoBehaviour {
 			foreach(Transform child in playerTableTransforms){
 				if(child.name != "Effects" && child.name != "Pass" && child.name != "YouWin" && child.name != "Clear"){
 					child.parent = spawnerTransform;
-					PoolManager.Pools["CardSpawner"].Despawn(child);
+					if(child.gameObject.activeSelf == true){
+						PoolManager.Pools["CardSpawner"].Despawn(child);
+					}
 				}else{
 					child.gameObject.SetActive(false);
 				}
