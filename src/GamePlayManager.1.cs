@@ -263,7 +263,7 @@ public partial class GamePlayManager : MonoBehaviour
 						candidateTransforms.Add(candidate.ConvertAll(card => handTransforms[hand.IndexOf(card)]));
 					}
 				}
-				MonteCarloMethod(candidateTransforms,new List<Transform>(handTransforms),side,0,new List<float>());
+				MonteCarloMethod(candidateTransforms,handTransforms,side,0,new List<float>());
 				if(randomHands < candidates.Count)
 				{
 					choice = candidates[randomHands];
@@ -364,8 +364,6 @@ public partial class GamePlayManager : MonoBehaviour
 	/// </summary>
 	bool CPUCanPlay(List<Vector3> cards)
 	{
-		currentHands = Vector4.zero;
-		canPlayHands = false;
 		HandsCheck(cards,cards);
 		return canPlayHands;
 	}

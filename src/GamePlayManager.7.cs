@@ -130,7 +130,6 @@ public partial class GamePlayManager : MonoBehaviour
 					// indexValue comes from the caller and is emptied here, so the caller sees it
 					// cleared after the call.
 					indexValue.Clear ();
-					tempList_Temp.Clear ();
 					currentResult_Temp.Clear ();
 					// After the play is removed, the hand is sorted by x and each card's z is
 					// rewritten to the layout slot for its side. For example, on "Top" the third
